@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using System.Drawing.Drawing2D;
 using System.IO;
 using System.Reflection;
-using LibMyUtil;
 
 namespace SoulLinkMap
 {

@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 using MapIO;
-using RenderFunc;
 using System.Drawing;
 
 namespace SoulLinkMap {

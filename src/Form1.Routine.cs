@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 using MapIO;
-using RenderFunc;
 
 namespace SoulLinkMap {
 	public partial class GraphicsTreeView : BusinessFormBase {

@@ -10,11 +10,13 @@ namespace SoulLinkMap
     /// repaint request without being a graphics element.
     /// </summary>
     public delegate void GraphicsRefreshCanvasEventHandler(object sender, System.EventArgs e);
+#if false
 	/// <summary>
 	/// Receives the element itself as sender, so a subscriber can act on the clicked shape without
 	/// a cast from object.
 	/// </summary>
 	public delegate void GraphicsClickedEventHandler(IGraphicsBase sender, MouseEventArgs e);
+#endif
 	public delegate void GraphicsDoubleClickedEventHandler(IGraphicsBase sender, MouseEventArgs e);
 	/// <summary>
 	/// The new selection state travels in the args, so a handler can tell a select from a deselect
@@ -54,15 +56,18 @@ namespace SoulLinkMap
 	/// Unlike the twin-soul handler, this one carries link details in dedicated args.
 	/// </summary>
 	public delegate void GraphicsDoLinkSoulEventHandler(IGraphicsBase sender, DoLinkSoulEventArgs e);
+#if false
 	/// <summary>
 	/// The sender is typed as SoulOfGraphics rather than IGraphicsBase, so it fits only events
 	/// raised by a soul.
 	/// </summary>
 	public delegate void SoulOfGraphicsPropertyChanged(SoulOfGraphics sender, EventArgs e);
+#endif
 	#endregion
 
 
     #region 画像用EventArgs
+#if false
     /// <summary>
     /// Carries the selection state after the change; the parameterless constructor gives false,
     /// meaning deselected.
@@ -97,6 +102,7 @@ namespace SoulLinkMap
         /// </summary>
         public PriorityChangedEventArgs(int priority, int previousPriority) { Priority = priority; PreviousPriority = previousPriority; }
     }
+#endif
     #endregion
 
 

@@ -1,6 +1,5 @@
 using System;
 using System.Windows.Forms;
-using System.Runtime.Serialization.Soap;
 using System.Runtime.Serialization.Formatters.Binary;
 using System.Drawing;
 

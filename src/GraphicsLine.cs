@@ -439,7 +439,7 @@ namespace  SoulLinkMap
 
             // Links both ways: the parent goes into ParentItems, and the line goes into the
             // parent's ChildItems unless that list already holds it.
-            _parentItems.Add(parent);
+            _parentItems.Add((IGraphicsBase)parent);
 
             if (!parent.ChildItems.Contains(this))
             {
@@ -2750,8 +2750,8 @@ namespace  SoulLinkMap
         /// <summary>包含する子アイテム、親アイテムを指定して取得します</summary>
         public GraphicsBaseList Items(ParentOrChildItems which)
         {
-            // Any value other than PARENT returns the child list.
-            if (which == ParentOrChildItems.PARENT)
+            // Any value other than GetParentItems returns the child list.
+            if (which == ParentOrChildItems.GetParentItems)
             {
                 return this._parentItems;
             }
@@ -3615,7 +3615,7 @@ namespace  SoulLinkMap
 
             // The ID label is centered on the center of gravity with a white background. DrawMark
             // and the counters are placed from its rectangle, so DrawID must run before them.
-            RectangleF targetRec = GraphicsUtil.DrawString(g, p, DrawSide.CENTER, DrawOutsideFrameType.NONE, 2, DashStyle.Solid, 0,
+            RectangleF targetRec = GraphicsUtil.DrawString(g, p, DrawSide.HORIZONTAL_CENTER | DrawSide.VERTICAL_CENTER, DrawOutsideFrameType.NONE, 2, DashStyle.Solid, 0,
                  ID, _idFont, Color.White, _idColor );
 
             // 描画判定領域を記録

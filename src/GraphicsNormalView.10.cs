@@ -4,7 +4,6 @@ using System.Drawing.Drawing2D;
 using System.Drawing.Text;
 using System.Windows.Forms;
 using System.Reflection;
-using MILELOR.Log;
 using MILELOR.Util.Mouse;
 using MILELOR.Util;
 

@@ -6,8 +6,6 @@ using System.Data;
 
 using System.Windows.Forms;
 
-using Dorberex;
-using Palmtop.Controls;
 
 namespace SoulLinkMap
 {

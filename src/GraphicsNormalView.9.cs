@@ -103,7 +103,7 @@ namespace SoulLinkMap
             {
                 // A node drawn below its parent expands towards children. Any other direction
                 // expands towards parents.
-                ParentOrChildItems parentOrChildItems = sender.NodeDirection == BusinessOverlookBody.NodeDirectionType.BOTTOM ? ParentOrChildItems.Child : ParentOrChildItems.Parent;
+                ParentOrChildItems parentOrChildItems = sender.NodeDirection == BusinessOverlookBody.NodeDirectionType.BOTTOM ? ParentOrChildItems.GetChildItems : ParentOrChildItems.GetParentItems;
                 sender.Sync(
                     _poolOvBodyList,
                     ref _poolIdxOvBodyList,

@@ -108,7 +108,7 @@ namespace SoulLinkMap
         private bool _nowInScrollAction = false;
 
         #region メッセージ
-        private Mouse.MouseGesture _gesture;
+        private MILELOR.Util.Mouse.MouseGesture _gesture;
         private Point _gesturePoint = Point.Empty;
         private bool _readyGesture = false;
         private string _message;
@@ -448,15 +448,15 @@ namespace SoulLinkMap
 
         /// <summary>
         /// Node currently shown, exposed to the rest of the program only while the view style is
-        /// body.
+        /// Normal.
         /// </summary>
         public IIncludeChildGraphics CurrentNode
         {
             get
             {
-                // Outside the body view style this returns null, even though _currentNode keeps
+                // Outside the Normal view style this returns null, even though _currentNode keeps
                 // its value. Callers must handle null whenever the soul view is showing.
-                if (this.ViewStyle == ViewStyleType.body)
+                if (this.ViewStyle == ViewStyleType.Normal)
                     return this._currentNode;
                 else
                     return null;

@@ -131,7 +131,7 @@ namespace SoulLinkMap
 			}
 
 			// Ctrl held on an empty area starts panning the canvas instead of a range selection.
-			if (itemActionArea == null && GetAsyncKeyState(WIN32.VK_CONTROL) < 0)
+			if (itemActionArea == null && GetAsyncKeyState(VK_CONTROL) < 0)
 			{
 				_mainCanvasDragged = true;
 				_mainCanvasDragStartPoint = new Point(e.X, e.Y);
@@ -141,7 +141,7 @@ namespace SoulLinkMap
 
 			// 図形のコントロール処理
 			bool destenationFocus = (itemActionArea == null);
-			var isControl = GetAsyncKeyState(WIN32.VK_CONTROL);
+			var isControl = GetAsyncKeyState(VK_CONTROL);
 			bool isControlOn = (isControl < 0);
 			bool isMultiple = (itemList2.SelectedItems().Count > 1);
 
@@ -233,9 +233,9 @@ namespace SoulLinkMap
 			if (MouseButtons.Left == e.Button)
 			if (1 == e.Clicks)
 			{
-				if (GetAsyncKeyState(WIN32.VK_CONTROL) == 0)
+				if (GetAsyncKeyState(VK_CONTROL) == 0)
 				{
-					if (GetAsyncKeyState(WIN32.VK_SHIFT) == 0)
+					if (GetAsyncKeyState(VK_SHIFT) == 0)
 					{
 						// A plain press with neither Ctrl nor Shift held gets ready to move the
 						// shapes now being dragged. It renders them once into a bitmap so
@@ -293,8 +293,8 @@ namespace SoulLinkMap
 			{
 				// Shift without Ctrl only records the screen point. The link drag-and-drop starts
 				// in MouseMove after the pointer has left the system drag box.
-				if (GetAsyncKeyState(WIN32.VK_CONTROL) == 0)
-				if (GetAsyncKeyState(WIN32.VK_SHIFT) < 0)
+				if (GetAsyncKeyState(VK_CONTROL) == 0)
+				if (GetAsyncKeyState(VK_SHIFT) < 0)
 				{
 					GraphicsBaseList dragMovingGraphics = _currentNode.ChildItems.SelectedItems();
 
@@ -442,7 +442,7 @@ namespace SoulLinkMap
 					toolStripStatusMouseGesture.Text = _gesture.ToString();
 					toolStripStatusMouseGestureShortcutName.Text = null;
 
-					ShortcutKeyType sktBasic = BusinessCommonResource.ShortcutKeySettings.FindByMouseGesture(_gesture);
+					BusinessShortcutKeyType sktBasic = BusinessCommonResource.ShortcutKeySettings.FindByMouseGesture(_gesture);
 					BusinessShortcutKey sk2 = BusinessCommonResource.ShortcutKeySettings.FindByShortcutKeyType(sktBasic);
 					if (sk2 != null)
 					{

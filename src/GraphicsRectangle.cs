@@ -171,7 +171,7 @@ namespace SoulLinkMap {
 			// parent's child list.
 			if (parent != null) {
 				// 親グラフィックアイテムを追加する
-				_parentItems.Add(parent);
+				_parentItems.Add((IGraphicsBase)parent);
 				// 自分も親グラフィックアイテムに追加する
 				if (!parent.ChildItems.Contains(this)) {
 					parent.ChildItems.Add(this);
@@ -2188,9 +2188,9 @@ namespace SoulLinkMap {
 		/// <summary>親または子のアイテムリスト</summary>
 		public GraphicsBaseList Items(ParentOrChildItems which) {
 			switch (which) {
-				case ParentOrChildItems.CHILD_ITEMS:
+				case ParentOrChildItems.GetChildItems:
 					return _childItems;
-				// Any value other than CHILD_ITEMS returns the parents.
+				// Any value other than GetChildItems returns the parents.
 				default:
 					return _parentItems;
 			}

@@ -52,7 +52,7 @@ namespace SoulLinkMap
             if (sender.Expanded) {
                 // A node drawn downward expands its children, and any other direction expands its
                 // parents.
-                var target = sender.NodeDirection == BusinessOverlookBody.NodeDirectionType.BOTTOM ? ParentOrChildItems.Child : ParentOrChildItems.Parent;
+                var target = sender.NodeDirection == BusinessOverlookBody.NodeDirectionType.BOTTOM ? ParentOrChildItems.GetChildItems : ParentOrChildItems.GetParentItems;
                 // Sync continues from _poolIdxOvBodyList and advances it, so the pool keeps
                 // handing out unused nodes.
                 sender.Sync(_poolOvBodyList, ref _poolIdxOvBodyList, 1, false, target, HookOverlookBodyEvents, null);

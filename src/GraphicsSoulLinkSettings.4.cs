@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
 
-using BW.Sys.Draw;
 
 using Obj = System.Object;
 using FormCollection = System.Windows.Forms.FormCollection;
@@ -348,7 +347,7 @@ namespace SoulLinkMap
                 // The status bar shows the same name for both key and gesture triggers.
                 toolStripStatusMouseGestureShortcutName.Text = 
                     shortcutKey.ShortcutName;
-                List<int> itemSelectedIndexes = 
+                IGraphicsBase lastNode = 
                     this._currentNodeOverLookView.ChildItems.SelectedTop;
             }
         }

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Windows.Forms;
 using MapIO;
-using RenderFunc;
 
 namespace SoulLinkMap {
 	partial class GraphicsTreeView {

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using System.IO;
 using MapIO;
-using RenderFunc;
 
 namespace SoulLinkMap {
 	public partial class GraphicsTreeView : BusinessFormBase {

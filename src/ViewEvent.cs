@@ -6,6 +6,7 @@ using System.ComponentModel.Design;
 namespace SoulLinkMap
 {
 	#region EventArgs
+#if false
 	/// <summary>
 	/// CreateGraphicsで使用するイベント用の引数
 	/// </summary>
@@ -79,6 +80,7 @@ namespace SoulLinkMap
 		{ this.PreviousSoul = PreSoul; this.CurrentSoul = CurrentSoul; }
 	}
 
+#endif
 	/// <summary>
 	///body領域再配置用引数
 	/// </summary>
@@ -99,6 +101,7 @@ namespace SoulLinkMap
         public ReAllocateRelatedListEventArgs(Rectangle ran, Point mov) { Range = ran; Moved = mov; }
 	}
 
+#if false
 	public class ReAllocateBodyEventArgs : EventArgs
 	{
 		public IGraphicsBase Body { get; set; }
@@ -119,14 +122,17 @@ namespace SoulLinkMap
 		/// </summary>
 		public ReAllocateSoulEventArgs(SoulOfGraphics soul, Point newLocation) { Soul = soul; NewLocation = newLocation; }
 	}
+#endif
 	#endregion
 
 	#region Viewのイベントで使用するdelegate型
 	public delegate void NodeDeletedEventHandler(object sender, NodeDeletedEventArgs e);
+#if false
 	public delegate void DoChangeFullViewEventHandler(object sender, DoChangeScreenEventArgs e);
 	public delegate void DoChangeLoupeViewEventHandler(object sender, DoChangeScreenEventArgs e);
 	public delegate void CurrentNodeChangedEventHandler(object sender, CurrentNodeChangedEventArgs e);
 	public delegate void CurrentSoulChangedEventHandler(object sender, CurrentSoulChangedEventArgs e);
+#endif
 	public delegate void ReAllocateBodyEventHandler(object sender, ReAllocateBodyEventArgs e);
 	public delegate void ReAllocateSoulEventHandler(object sender, ReAllocateSoulEventArgs e);
 	#endregion

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using ManageLib;
 using System.Windows.Forms;
 
 namespace MapIO

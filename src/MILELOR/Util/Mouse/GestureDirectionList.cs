@@ -30,7 +30,7 @@ namespace MILELOR.Util.Mouse
         /// コンストラクタ
         /// </summary>
         /// <param name="directions"></param>
-        public GestureDirectionList(Direction[] directions)
+        public GestureDirectionList(params Direction[] directions)
         {
             foreach (Direction dir in directions) this.Add(dir);
         }
