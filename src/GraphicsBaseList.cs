@@ -31,6 +31,19 @@ namespace SoulLinkMap
         }
 
         /// <summary>
+        /// 整頓の方向 (LiningUp の direction)
+        /// </summary>
+        public enum LiningUpKind
+        {
+            Left,      // 左
+            Right,     // 右
+            Top,       // 上
+            Bottom,    // 下
+            CenterOfH, // 水平
+            CenterOfV, // 垂直
+        }
+
+        /// <summary>
         /// キーワード検索サブルーチン
         /// </summary>
         /// <param name="searchMethod">検索メソッドの指定</param>
