@@ -890,20 +890,20 @@ namespace SoulLinkMap {
                         if (doCallBack && this.toolStripMenuItemSyncSend.Checked) {
                             switch (ViewStyle) {
                                 case ViewStyleType.Normal: {
-                                        if (this.CurrentNodeChanged != null) {
-                                            this.CurrentNodeChanged(this, new CurrentNodeChangedEventArgs(_currentNode));
+                                        if (this.OnCurrentNodeChanged != null) {
+                                            this.OnCurrentNodeChanged(this, new CurrentNodeChangedEventArgs(_currentNode));
                                         }
                                         break;
                                     }
                                 case ViewStyleType.OverlookBody: {
-                                        if (this.CurrentSoulChanged != null) {
-                                            this.CurrentSoulChanged(this, new CurrentSoulChangedEventArgs(_ovBodyRealRootNode.Soul));
+                                        if (this.OnCurrentSoulChanged != null) {
+                                            this.OnCurrentSoulChanged(this, new CurrentSoulChangedEventArgs(_ovBodyRealRootNode.Soul));
                                         }
                                         break;
                                     }
                                 case ViewStyleType.OverlookSoul: {
-                                        if (this.CurrentSoulChanged != null) {
-                                            this.CurrentSoulChanged(this, new CurrentSoulChangedEventArgs(_ovSoulRealRootNode));
+                                        if (this.OnCurrentSoulChanged != null) {
+                                            this.OnCurrentSoulChanged(this, new CurrentSoulChangedEventArgs(_ovSoulRealRootNode));
                                         }
                                         break;
                                     }

@@ -279,9 +279,9 @@ namespace SoulLinkMap
             }
 
             // Listeners are told to reallocate only when at least one style was actually pasted.
-            if (pastedCount > 0 && evtReAllocateBody != null)
+            if (pastedCount > 0 && OnReAllocateBody != null)
             {
-                evtReAllocateBody.Invoke(this, new ReAllocateBodyEventArgs(null));
+                OnReAllocateBody.Invoke(this, new ReAllocateBodyEventArgs(null));
             }
 
             pctScreen.Invalidate();
@@ -393,11 +393,11 @@ namespace SoulLinkMap
             SyncExtraList();
 
             //付帯フォームの同期
-            if (evtNodeDeleted != null)
+            if (OnNodeDeleted != null)
             {
                 // Listeners get the current node after the fallback above, so they never see a
                 // deleted node.
-                evtNodeDeleted.Invoke(this, new NodeDeletedEventArgs(targetList, this._currentNode));
+                OnNodeDeleted.Invoke(this, new NodeDeletedEventArgs(targetList, this._currentNode));
             }
 
             #region ビューナビゲートリストも同期
