@@ -1,7 +1,7 @@
 using System;
 using System.Drawing;
 using System.IO;
-using System.Runtime.Serialization.Formatters.Soap;
+using System.Runtime.Serialization.Formatters.Binary;
 using System.Windows.Forms;
 
 namespace SoulLinkMap
@@ -204,7 +204,8 @@ namespace SoulLinkMap
 		}
 
 		/// <summary>
-		/// マップを保存する
+		/// マップを保存する（BinaryFormatter: Mono の SoapFormatter は、既に読んだノードを後から参照する
+		/// キャンバス情報を読み戻せないため）
 		/// </summary>
 		public void SaveMap(string fileName)
 		{
@@ -251,7 +252,7 @@ namespace SoulLinkMap
 			}
 			using (FileStream fs = new FileStream(fileName, FileMode.Create))
 			{
-				new SoapFormatter().Serialize(fs, saved);
+				new BinaryFormatter().Serialize(fs, saved);
 			}
 			_fileName = fileName;
 			RefreshTitle();
@@ -265,7 +266,7 @@ namespace SoulLinkMap
 			SavedNode2 saved;
 			using (FileStream fs = new FileStream(fileName, FileMode.Open))
 			{
-				saved = (SavedNode2)new SoapFormatter().Deserialize(fs);
+				saved = (SavedNode2)new BinaryFormatter().Deserialize(fs);
 			}
 			CloseMap();
 			BusinessCommonResource.RootNode = saved.RootNode;

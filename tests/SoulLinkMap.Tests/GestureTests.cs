@@ -57,5 +57,14 @@ namespace SoulLinkMap.Tests
 			Assert.Empty(Draw(Tuned(strict: 1), small).Value);
 			Assert.Equal("↑", Draw(new MouseGesture { Interval = 2 }, small).ToString());
 		}
+	
+		[Fact]
+		public void GesturesMapToTheirDefaultShortcuts()
+		{
+			var settings = new BusinessShortcutKeySettings();
+			Assert.Equal(BusinessShortcutKeyType.OV_DO_REFRESH_OVERLOOKITEMPOSITION, settings.FindByMouseGesture(Draw(Tuned(), UpThenDown)));
+			Assert.Equal(BusinessShortcutKeyType.GO_PARENTNODE, settings.FindByMouseGesture(Draw(Tuned(), UpThenDown[0], UpThenDown[1], UpThenDown[2], UpThenDown[3])));
+			Assert.Equal(BusinessShortcutKeyType.NONE, settings.FindByMouseGesture(Draw(Tuned(), new Point(0, 0))));
+		}
 	}
 }

@@ -31,6 +31,10 @@ namespace SoulLinkMap.Tests
 
 		static GraphicsNormalView OpenCanvas(BusinessFilerRectangle root)
 		{
+			if (BusinessCommonResource.OwnerWindow == null || BusinessCommonResource.OwnerWindow.IsDisposed)
+			{
+				Program.CreateCommonResource();
+			}
 			BusinessCommonResource.RootNode = root;
 			GraphicsNormalView canvas = BusinessController.Controller.OpenView();
 			canvas.Initialize(GraphicsNormalView.ViewStyleType.Normal, root, root, root.Soul, new NodeHistoryList(root),
@@ -88,7 +92,9 @@ namespace SoulLinkMap.Tests
 				row.Cells["colDisplayName"].Value = "新しい名前";
 				Find<Button>(dialog, "btnOK").PerformClick();
 			});
+			shape.OnMouseDown(new MouseEventArgs(MouseButtons.Right, 1, 20, 20, 0));
 			shape.ContextMenu.Items["OnEditLinkToList"].PerformClick();
+			shape.ContextMenu.Close();
 
 			Assert.Same(link, Assert.Single(shape.LinkedItems));
 			Assert.Equal(newFile, link.TargetPath);
@@ -169,7 +175,6 @@ namespace SoulLinkMap.Tests
 			Directory.CreateDirectory(dir);
 			File.WriteAllText(Path.Combine(dir, "memo.txt"), "");
 			File.WriteAllText(Path.Combine(dir, "photo.png"), "");
-			BusinessCommonResource.ExtensionSettings = new BusinessSelectableExtensionList();
 			var root = new BusinessFilerRectangle(Point.Empty, 1000, 1000);
 			GraphicsNormalView canvas = OpenCanvas(root);
 			Answer<DragDropSettings>(dialog =>
