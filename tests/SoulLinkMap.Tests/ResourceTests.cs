@@ -1,6 +1,5 @@
 using System.Drawing;
 using System.IO;
-using System.Resources;
 using System.Windows.Forms;
 using Xunit;
 
@@ -18,14 +17,19 @@ namespace SoulLinkMap.Tests
 				Assert.Equal(32, paste.Size.Width);
 		}
 
-		// 画面がビルドに加わるまでは、その ComponentResourceManager と同じ名前でキーを引く
-		[Theory]
-		[InlineData("GraphicsFullView", "$this.Icon")]
-		[InlineData("WikipediaDiverView", "btnFilter.Image")]
-		public void FormResourcesCarryTheirClassNames(string form, string key)
+		[Fact]
+		// WikipediaGraphicsVersion reads the entry assembly, which the test host lacks: it is tried from the program.
+		public void FormsReadingTheirOwnResourcesCanBeCreated()
 		{
-			var resources = new ResourceManager("SoulLinkMap." + form, typeof(Properties.Resources).Assembly);
-			Assert.NotNull(resources.GetObject(key));
+			Program.CreateCommonResource();
+			var settings = new WikipediaSettings();
+			var soul = new SoulOfGraphics();
+			Form[] forms = {
+				new GraphicsLoupeView(), new GraphicsEditAttribute(soul, new GraphicsAttributeList(), false),
+				new WikipediaDiverView(settings), new GraphicsExtractListView(new GraphicsBaseList(), "抽出"), new GraphicsFullView(),
+				new GraphicsTagListView(), new GraphicsNodeHistory(), new GraphicsKeywordSearchSettingsView(),
+				new WikipediaFilterOption(), new WikipediaDiverOption(settings) };
+			foreach (Form form in forms) form.Dispose();
 		}
 	}
 }
