@@ -224,7 +224,12 @@ namespace SoulLinkMap
 			graphics.OnRefresh -= graphics_OnRefresh;
 			graphics.OnChangeMouseCursor -= graphics_OnChangeMouseCursor;
 			graphics.OnClicked -= graphics_OnClicked;
+			graphics.OnDoubleClicked -= graphics_OnDoubleClicked;
 			graphics.OnSelectedChanged -= graphics_OnSelectedChanged;
+			graphics.OnSelected -= graphics_OnSelected;
+			graphics.OnDoChangePriority -= graphics_OnDoChangePriority;
+			graphics.OnCopy -= graphics_OnCopy;
+			graphics.OnCopyAdd -= graphics_OnCopyAdd;
 			graphics.OnMove -= graphics_OnMove;
 			graphics.OnDragAndMoved -= graphics_OnDragAndMoved;
 			graphics.OnEditId -= graphics_OnEditIdTagMessage;
@@ -233,9 +238,11 @@ namespace SoulLinkMap
 			graphics.OnEditMessage -= graphics_OnEditIdTagMessage;
 			graphics.OnEditAttribute -= graphics_OnEditAttribute;
 			graphics.OnEditProperty -= graphics_OnEditProperty;
+			graphics.OnDoDelete -= graphics_OnDoDelete;
 			graphics.OnDoTwinSoul -= graphics_OnDoTwinSoul;
 			graphics.OnDoAddSoulMate -= graphics_OnDoAddSoulMate;
 			graphics.OnDoEditSoulMate -= graphics_OnDoEditSoulMate;
+			graphics.OnDoLinkSoulMate -= graphics_OnDoLinkSoulMate;
 			graphics.OnBodyList -= graphics_OnBodyList;
 			graphics.OnDiveInNewWindow -= graphics_OnDiveInNewWindow;
 			graphics.OnBodyListOpenInNewWindow -= graphics_OnBodyListOpenInNewWindow;
@@ -245,7 +252,12 @@ namespace SoulLinkMap
 			graphics.OnRefresh += graphics_OnRefresh;
 			graphics.OnChangeMouseCursor += graphics_OnChangeMouseCursor;
 			graphics.OnClicked += graphics_OnClicked;
+			graphics.OnDoubleClicked += graphics_OnDoubleClicked;
 			graphics.OnSelectedChanged += graphics_OnSelectedChanged;
+			graphics.OnSelected += graphics_OnSelected;
+			graphics.OnDoChangePriority += graphics_OnDoChangePriority;
+			graphics.OnCopy += graphics_OnCopy;
+			graphics.OnCopyAdd += graphics_OnCopyAdd;
 			graphics.OnMove += graphics_OnMove;
 			graphics.OnDragAndMoved += graphics_OnDragAndMoved;
 			graphics.OnEditId += graphics_OnEditIdTagMessage;
@@ -254,9 +266,11 @@ namespace SoulLinkMap
 			graphics.OnEditMessage += graphics_OnEditIdTagMessage;
 			graphics.OnEditAttribute += graphics_OnEditAttribute;
 			graphics.OnEditProperty += graphics_OnEditProperty;
+			graphics.OnDoDelete += graphics_OnDoDelete;
 			graphics.OnDoTwinSoul += graphics_OnDoTwinSoul;
 			graphics.OnDoAddSoulMate += graphics_OnDoAddSoulMate;
 			graphics.OnDoEditSoulMate += graphics_OnDoEditSoulMate;
+			graphics.OnDoLinkSoulMate += graphics_OnDoLinkSoulMate;
 			graphics.OnBodyList += graphics_OnBodyList;
 			graphics.OnDiveInNewWindow += graphics_OnDiveInNewWindow;
 			graphics.OnBodyListOpenInNewWindow += graphics_OnBodyListOpenInNewWindow;
@@ -309,6 +323,94 @@ namespace SoulLinkMap
 				dividedAreaList.Add(sender);
 			}
 			pctScreen.Invalidate();
+		}
+
+		/// <summary>
+		/// ダブルクリック：Enter と同じく図形の子ノードへ移動する
+		/// </summary>
+		private void graphics_OnDoubleClicked(IGraphicsBase sender, MouseEventArgs e)
+		{
+			GoChildNode(sender);
+		}
+
+		/// <summary>
+		/// 選択された図形を選択の先頭にし、開いている付帯フォームを同期する
+		/// </summary>
+		private void graphics_OnSelected(IGraphicsBase sender, EventArgs e)
+		{
+			if (_mouseRangeSelectionMode) return;
+			_currentNode.ChildItems.SetSelectedTop(sender);
+			if (GraphicsEditStyleView.View != null) GraphicsEditStyleView.View.GraphicsList = new GraphicsBaseList(sender);
+			if (GraphicsEditSoulMateView.View != null) GraphicsEditSoulMateView.View.Soul = sender.Soul;
+			if (GraphicsEditMessageView.View != null) GraphicsEditMessageView.View.Body = sender;
+		}
+
+		/// <summary>
+		/// 順序の変更：カレントノードの兄弟の中で最前面・最背面・一つ前・一つ後ろの図形の優先度を取り、
+		/// 間にある図形の優先度を詰め直す
+		/// </summary>
+		private void graphics_OnDoChangePriority(IGraphicsBase sender, DoChangePriorityEventArgs e)
+		{
+			GraphicsBaseList above = new GraphicsBaseList();
+			GraphicsBaseList below = new GraphicsBaseList();
+			foreach (IGraphicsBase item in _currentNode.ChildItems)
+			{
+				if (item.Priority > sender.Priority) above.Add(item);
+				else if (item.Priority < sender.Priority) below.Add(item);
+			}
+			IGraphicsBase target = null;
+			switch (e.ChangingType)
+			{
+				case PriorityChanging.TOP_PRIORITY: target = above.TopPriority(); break;
+				case PriorityChanging.BOTTOM_PRIORITY: target = below.BottomPriority(); break;
+				case PriorityChanging.UP_PRIORITY: target = above.BottomPriority(); break;
+				case PriorityChanging.DOWN_PRIORITY: target = below.TopPriority(); break;
+			}
+			// Already at that end: nothing to change.
+			if (target == null) return;
+			sender.Priority = target.Priority;
+			GraphicsBaseList.DoControlPriority(BusinessCommonResource.RootNode, sender);
+			pctScreen.Invalidate();
+		}
+
+		/// <summary>
+		/// 図形をコピーリストに置く（親はカレントノード）
+		/// </summary>
+		private void graphics_OnCopy(IGraphicsBase sender, EventArgs e)
+		{
+			CopyGraphicsList copies = new CopyGraphicsList();
+			copies.Add(new CopyGraphics(sender, _currentNode));
+			BusinessCommonResource.CopyGraphics(copies, BusinessCommonResource.ListAddMethod.ReplaceAll);
+			SetMessage("コピーしました(" + BusinessCommonResource.CopyGraphicsList.Count + ")");
+		}
+
+		private void graphics_OnCopyAdd(IGraphicsBase sender, EventArgs e)
+		{
+			CopyGraphicsList copies = new CopyGraphicsList();
+			copies.Add(new CopyGraphics(sender, _currentNode));
+			BusinessCommonResource.CopyGraphics(copies, BusinessCommonResource.ListAddMethod.Add);
+			SetMessage("コピーリストに追加しました(" + copies.Count + ")");
+		}
+
+		/// <summary>
+		/// 図形のメニューからの削除：切取・削除と同じく確認してカレントノードから削除する
+		/// </summary>
+		private void graphics_OnDoDelete(IGraphicsBase sender, EventArgs e)
+		{
+			DeleteGraphicsWithConfirm(2, new GraphicsBaseList(sender));
+		}
+
+		/// <summary>
+		/// SoulMateのリンク：リンク先Soulの最初のBodyの親ノードへ移動し、そのBodyを選択して中央に表示する
+		/// </summary>
+		private void graphics_OnDoLinkSoulMate(IGraphicsBase sender, DoLinkSoulEventArgs e)
+		{
+			IGraphicsBase body = e.SoulOfLinkTo.FirstBody;
+			var parents = GraphicsBaseList.FindParent(BusinessCommonResource.RootNode, body);
+			if (parents.Count == 0) return;
+			// The same move as a current-node change forced from another window (the shape is the sender).
+			DoChangeCurrentNode(sender, new CurrentNodeChangedEventArgs(parents[0], body, true));
+			SetMessage("(" + e.SoulOfLinkTo.ID + ") にリンクしました");
 		}
 
 		/// <summary>

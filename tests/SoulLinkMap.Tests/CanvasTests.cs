@@ -153,5 +153,53 @@ namespace SoulLinkMap.Tests
 			}
 			finally { Close(); }
 		}
+
+		/// <summary>Right-clicks a shape and clicks the named item of its own menu (under the named submenu if given).</summary>
+		static void ShapeMenu(GraphicsRectangle shape, string name, string sub = null)
+		{
+			Point p = shape.CenterOfGravity.XY;
+			shape.OnMouseDown(new MouseEventArgs(MouseButtons.Right, 1, p.X, p.Y, 0));
+			ToolStripItem item = sub == null ? shape.ContextMenu.Items[name] : ((ToolStripMenuItem)shape.ContextMenu.Items[sub]).DropDownItems[name];
+			item.PerformClick();
+			shape.ContextMenu.Close();
+		}
+
+		[Fact]
+		public void TheShapeMenuOrderMovesAShapeAmongItsSiblings()
+		{
+			GraphicsNormalView canvas = Open(out IIncludeChildGraphics root);
+			try
+			{
+				for (int i = 0; i < 3; i++) Press(canvas, Keys.Control | Keys.U);
+				var a = (GraphicsRectangle)root.ChildItems[0];
+				IGraphicsBase b = root.ChildItems[1], c = root.ChildItems[2];
+
+				ShapeMenu(a, "OnChangePriorityTop", "OnChangePriority");
+				Assert.Equal(new[] { 1, 2, 3 }, new[] { b.Priority, c.Priority, a.Priority });
+				ShapeMenu(a, "OnChangePriorityDown", "OnChangePriority");
+				Assert.Equal(new[] { 1, 2, 3 }, new[] { b.Priority, a.Priority, c.Priority });
+				ShapeMenu(a, "OnChangePriorityBottom", "OnChangePriority");
+				Assert.Equal(new[] { 1, 2, 3 }, new[] { a.Priority, b.Priority, c.Priority });
+			}
+			finally { Close(); }
+		}
+
+		[Fact]
+		public void DeleteOnTheShapeMenuRemovesThatShapeOnly()
+		{
+			GraphicsNormalView canvas = Open(out IIncludeChildGraphics root);
+			try
+			{
+				Press(canvas, Keys.Control | Keys.U);
+				Press(canvas, Keys.Control | Keys.U);
+				var first = (GraphicsRectangle)root.ChildItems[0];
+				IGraphicsBase second = root.ChildItems[1];
+
+				ShapeMenu(first, "OnDoDelete");
+
+				Assert.Same(second, Assert.Single(root.ChildItems));
+			}
+			finally { Close(); }
+		}
 	}
 }
