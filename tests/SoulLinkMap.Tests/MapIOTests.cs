@@ -10,7 +10,7 @@ namespace SoulLinkMap.Tests
 	{
 		static BusinessFilerRectangle Box(IIncludeChildGraphics parent, string id)
 		{
-			var box = parent == null ? new BusinessFilerRectangle(new Point(), 40, 40) : new BusinessFilerRectangle(parent, new Point(), 40, 40);
+			var box = new BusinessFilerRectangle(parent, new Point(), 40, 40);
 			box.ID = id;
 			return box;
 		}
@@ -23,7 +23,8 @@ namespace SoulLinkMap.Tests
 		[Fact]
 		public void ExportWritesLinkedFramesetSite()
 		{
-			var root = Box(null, "地図");
+			var root = GraphicsOwnerWindow.CreateRootNode();
+			((IGraphicsBase)root).ID = "地図";
 			var a = Box(root, "A");
 			var b = Box(a, "B");
 			var c = Box(root, "C");
@@ -37,7 +38,7 @@ namespace SoulLinkMap.Tests
 			Encoding sjis = Encoding.GetEncoding("shift_jis");
 			string Read(string name) => File.ReadAllText(Path.Combine(dir, name), sjis);
 			Assert.Equal(6, Directory.GetFiles(dir).Length);
-			Assert.Contains("src=\"" + Page(root) + "\"", Read("index.html"));
+			Assert.Contains("src=\"" + Page((IGraphicsBase)root) + "\"", Read("index.html"));
 			string outline = Read("outline.html");
 			Assert.Contains("<title>地図</title>", outline);
 			Assert.Contains("href=\"" + Page(b) + "\" target=\"_contents\">B</a>", outline);
