@@ -143,6 +143,7 @@ namespace SoulLinkMap
 			this.clbExtension.CheckOnClick = true;
 			this.clbExtension.Dock = System.Windows.Forms.DockStyle.Fill;
 			this.clbExtension.FormattingEnabled = true;
+			this.clbExtension.IntegralHeight = false;
 			this.clbExtension.Name = "clbExtension";
 			this.clbExtension.TabIndex = 0;
 			// 
