@@ -214,7 +214,7 @@ namespace SoulLinkMap
 			// 
 			// doRegexCheckBox
 			// 
-			this.doRegexCheckBox.DataBindings.Add( new System.Windows.Forms.Binding( "CheckState", this.businessKeywordSearchSettingsBindingSource, "doRegex", true ) );
+			this.doRegexCheckBox.DataBindings.Add( new System.Windows.Forms.Binding( "Checked", this.businessKeywordSearchSettingsBindingSource, "doRegex", true ) );
 			this.doRegexCheckBox.Location = new System.Drawing.Point( 384, 31 );
 			this.doRegexCheckBox.Name = "doRegexCheckBox";
 			this.doRegexCheckBox.Size = new System.Drawing.Size( 23, 24 );
@@ -226,7 +226,7 @@ namespace SoulLinkMap
 			// 
 			// isIncludeAttributesCheckBox
 			// 
-			this.isIncludeAttributesCheckBox.DataBindings.Add( new System.Windows.Forms.Binding( "CheckState", this.businessKeywordSearchSettingsBindingSource, "IsIncludeAttributes", true ) );
+			this.isIncludeAttributesCheckBox.DataBindings.Add( new System.Windows.Forms.Binding( "Checked", this.businessKeywordSearchSettingsBindingSource, "IsIncludeAttributes", true ) );
 			this.isIncludeAttributesCheckBox.Location = new System.Drawing.Point( 14, 114 );
 			this.isIncludeAttributesCheckBox.Name = "isIncludeAttributesCheckBox";
 			this.isIncludeAttributesCheckBox.Size = new System.Drawing.Size( 199, 24 );
@@ -234,7 +234,7 @@ namespace SoulLinkMap
 			// 
 			// isIncludeIdCheckBox
 			// 
-			this.isIncludeIdCheckBox.DataBindings.Add( new System.Windows.Forms.Binding( "CheckState", this.businessKeywordSearchSettingsBindingSource, "IsIncludeId", true ) );
+			this.isIncludeIdCheckBox.DataBindings.Add( new System.Windows.Forms.Binding( "Checked", this.businessKeywordSearchSettingsBindingSource, "IsIncludeId", true ) );
 			this.isIncludeIdCheckBox.Location = new System.Drawing.Point( 14, 18 );
 			this.isIncludeIdCheckBox.Name = "isIncludeIdCheckBox";
 			this.isIncludeIdCheckBox.Size = new System.Drawing.Size( 199, 24 );
@@ -242,7 +242,7 @@ namespace SoulLinkMap
 			// 
 			// isIncludeLinkToCheckBox
 			// 
-			this.isIncludeLinkToCheckBox.DataBindings.Add( new System.Windows.Forms.Binding( "CheckState", this.businessKeywordSearchSettingsBindingSource, "IsIncludeLinkTo", true ) );
+			this.isIncludeLinkToCheckBox.DataBindings.Add( new System.Windows.Forms.Binding( "Checked", this.businessKeywordSearchSettingsBindingSource, "IsIncludeLinkTo", true ) );
 			this.isIncludeLinkToCheckBox.Location = new System.Drawing.Point( 14, 90 );
 			this.isIncludeLinkToCheckBox.Name = "isIncludeLinkToCheckBox";
 			this.isIncludeLinkToCheckBox.Size = new System.Drawing.Size( 199, 24 );
@@ -250,7 +250,7 @@ namespace SoulLinkMap
 			// 
 			// isIncludeMessageCheckBox
 			// 
-			this.isIncludeMessageCheckBox.DataBindings.Add( new System.Windows.Forms.Binding( "CheckState", this.businessKeywordSearchSettingsBindingSource, "IsIncludeMessage", true ) );
+			this.isIncludeMessageCheckBox.DataBindings.Add( new System.Windows.Forms.Binding( "Checked", this.businessKeywordSearchSettingsBindingSource, "IsIncludeMessage", true ) );
 			this.isIncludeMessageCheckBox.Location = new System.Drawing.Point( 14, 66 );
 			this.isIncludeMessageCheckBox.Name = "isIncludeMessageCheckBox";
 			this.isIncludeMessageCheckBox.Size = new System.Drawing.Size( 199, 24 );
@@ -258,7 +258,7 @@ namespace SoulLinkMap
 			// 
 			// isSpecifiedMarkColorCheckBox
 			// 
-			this.isSpecifiedMarkColorCheckBox.DataBindings.Add( new System.Windows.Forms.Binding( "CheckState", this.businessKeywordSearchSettingsBindingSource, "IsSpecifiedMarkColor", true ) );
+			this.isSpecifiedMarkColorCheckBox.DataBindings.Add( new System.Windows.Forms.Binding( "Checked", this.businessKeywordSearchSettingsBindingSource, "IsSpecifiedMarkColor", true ) );
 			this.isSpecifiedMarkColorCheckBox.Location = new System.Drawing.Point( 14, 77 );
 			this.isSpecifiedMarkColorCheckBox.Name = "isSpecifiedMarkColorCheckBox";
 			this.isSpecifiedMarkColorCheckBox.Size = new System.Drawing.Size( 154, 24 );
@@ -267,7 +267,7 @@ namespace SoulLinkMap
 			// 
 			// isTargetOnlyMarkedCheckBox
 			// 
-			this.isTargetOnlyMarkedCheckBox.DataBindings.Add( new System.Windows.Forms.Binding( "CheckState", this.businessKeywordSearchSettingsBindingSource, "IsTargetOnlyMarked", true ) );
+			this.isTargetOnlyMarkedCheckBox.DataBindings.Add( new System.Windows.Forms.Binding( "Checked", this.businessKeywordSearchSettingsBindingSource, "IsTargetOnlyMarked", true ) );
 			this.isTargetOnlyMarkedCheckBox.Location = new System.Drawing.Point( 14, 18 );
 			this.isTargetOnlyMarkedCheckBox.Name = "isTargetOnlyMarkedCheckBox";
 			this.isTargetOnlyMarkedCheckBox.Size = new System.Drawing.Size( 159, 24 );
@@ -305,7 +305,7 @@ namespace SoulLinkMap
 			// 
 			// isIncludeTagCheckBox
 			// 
-			this.isIncludeTagCheckBox.DataBindings.Add( new System.Windows.Forms.Binding( "CheckState", this.businessKeywordSearchSettingsBindingSource, "IsIncludeTag", true ) );
+			this.isIncludeTagCheckBox.DataBindings.Add( new System.Windows.Forms.Binding( "Checked", this.businessKeywordSearchSettingsBindingSource, "IsIncludeTag", true ) );
 			this.isIncludeTagCheckBox.Location = new System.Drawing.Point( 14, 42 );
 			this.isIncludeTagCheckBox.Name = "isIncludeTagCheckBox";
 			this.isIncludeTagCheckBox.Size = new System.Drawing.Size( 199, 24 );
@@ -313,7 +313,7 @@ namespace SoulLinkMap
 			// 
 			// isIncludeSoulMateMessageCheckBox
 			// 
-			this.isIncludeSoulMateMessageCheckBox.DataBindings.Add( new System.Windows.Forms.Binding( "CheckState", this.businessKeywordSearchSettingsBindingSource, "IsIncludeSoulMateMessage", true ) );
+			this.isIncludeSoulMateMessageCheckBox.DataBindings.Add( new System.Windows.Forms.Binding( "Checked", this.businessKeywordSearchSettingsBindingSource, "IsIncludeSoulMateMessage", true ) );
 			this.isIncludeSoulMateMessageCheckBox.Location = new System.Drawing.Point( 14, 138 );
 			this.isIncludeSoulMateMessageCheckBox.Name = "isIncludeSoulMateMessageCheckBox";
 			this.isIncludeSoulMateMessageCheckBox.Size = new System.Drawing.Size( 199, 24 );
@@ -359,7 +359,7 @@ namespace SoulLinkMap
 			// 
 			// isSpecifiedMarkTypeCheckBox
 			// 
-			this.isSpecifiedMarkTypeCheckBox.DataBindings.Add( new System.Windows.Forms.Binding( "CheckState", this.businessKeywordSearchSettingsBindingSource, "IsSpecifiedMarkType", true ) );
+			this.isSpecifiedMarkTypeCheckBox.DataBindings.Add( new System.Windows.Forms.Binding( "Checked", this.businessKeywordSearchSettingsBindingSource, "IsSpecifiedMarkType", true ) );
 			this.isSpecifiedMarkTypeCheckBox.Location = new System.Drawing.Point( 14, 46 );
 			this.isSpecifiedMarkTypeCheckBox.Name = "isSpecifiedMarkTypeCheckBox";
 			this.isSpecifiedMarkTypeCheckBox.Size = new System.Drawing.Size( 159, 24 );
@@ -419,7 +419,7 @@ namespace SoulLinkMap
 			// 
 			// isBothDirectionCheckBox
 			// 
-			this.isBothDirectionCheckBox.DataBindings.Add( new System.Windows.Forms.Binding( "CheckState", this.businessKeywordSearchSettingsBindingSource, "IsBothDirection", true ) );
+			this.isBothDirectionCheckBox.DataBindings.Add( new System.Windows.Forms.Binding( "Checked", this.businessKeywordSearchSettingsBindingSource, "IsBothDirection", true ) );
 			this.isBothDirectionCheckBox.Location = new System.Drawing.Point( 14, 18 );
 			this.isBothDirectionCheckBox.Name = "isBothDirectionCheckBox";
 			this.isBothDirectionCheckBox.Size = new System.Drawing.Size( 306, 24 );

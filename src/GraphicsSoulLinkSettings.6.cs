@@ -19,9 +19,8 @@ namespace SoulLinkMap
 		/// </summary>
 		private void btnSelect_Click(object sender, EventArgs e)
 		{
-			SoulOfGraphics target = soulOfGraphicsListBindingSource.Current as SoulOfGraphics;
-			if (target == null) return;
-
+			// The buttons are enabled only when the list has candidates, so a row is always current.
+			SoulOfGraphics target = (SoulOfGraphics)soulOfGraphicsListBindingSource.Current;
 			if (_screenMode == ScreenModeType.TwinSoul)
 			{
 				_selectedTwinSoul = target;
@@ -39,9 +38,7 @@ namespace SoulLinkMap
 		/// </summary>
 		private void btnAddSoulMate_Click(object sender, EventArgs e)
 		{
-			SoulOfGraphics target = soulOfGraphicsListBindingSource.Current as SoulOfGraphics;
-			if (target == null) return;
-
+			SoulOfGraphics target = (SoulOfGraphics)soulOfGraphicsListBindingSource.Current;
 			_soul.AddSoulMate(target, SoulMateTypes.COOPERATION);
 			// The SoulMate column is computed in CellFormatting, so the grid is repainted to show it.
 			soulOfGraphicsListDataGridView.Invalidate();
@@ -50,7 +47,7 @@ namespace SoulLinkMap
 		}
 
 		/// <summary>
-		/// キャンセル / 閉じる。DialogResult はコンストラクタで Cancel にしてある。
+		/// キャンセル / 閉じる。OK を設定せずに閉じるので、呼び出し元には選択なし (Cancel) が返る。
 		/// </summary>
 		private void btnCancel_Click(object sender, EventArgs e)
 		{
@@ -88,6 +85,15 @@ namespace SoulLinkMap
 				return;
 			}
 			SetMessage(chkTreeViewMode.Checked ? "親／子 展開ノード数を '1' にしました" : "親／子 展開ノード数を戻します", MessageType.Normal);
+		}
+
+		/// <summary>
+		/// 選択中の Soul の Body 一覧を、拡大図の Body 選択に渡す
+		/// </summary>
+		private void soulOfGraphicsListBindingSource_CurrentChanged(object sender, EventArgs e)
+		{
+			SoulOfGraphics soul = soulOfGraphicsListBindingSource.Current as SoulOfGraphics;
+			bodyListBindingSource.DataSource = soul == null ? null : soul.BodyList;
 		}
 
 		#endregion
@@ -715,7 +721,7 @@ namespace SoulLinkMap
 			_dragMovingGraphicsList = dragMovingGraphics;
 			_dragMovingGraphicsRect = dragMovingGraphics.RectangleBeDrawnOn;
 			if (_dragMovingGraphicsBmp != null) _dragMovingGraphicsBmp.Dispose();
-			_dragMovingGraphicsBmp = new Bitmap(Math.Max(1, (int)(_dragMovingGraphicsRect.Width * ratio.X)), Math.Max(1, (int)(_dragMovingGraphicsRect.Height * ratio.Y)));
+			_dragMovingGraphicsBmp = new Bitmap((int)(_dragMovingGraphicsRect.Width * ratio.X), (int)(_dragMovingGraphicsRect.Height * ratio.Y));
 			using (Graphics g = Graphics.FromImage(_dragMovingGraphicsBmp))
 			{
 				GraphicsUtil.SetQualityMode(g, BusinessCommonResource.Setting);
@@ -816,7 +822,7 @@ namespace SoulLinkMap
 		{
 			if (string.IsNullOrEmpty(message)) return;
 
-			string text = time + " " + message;
+			string text = time + "  " + message;
 			using (Font font = GraphicsUtil.MakeFont(fontName, size, bold, italic, delLine, underLine))
 			using (Brush textBrush = new SolidBrush(textColor))
 			using (Brush shadowBrush = new SolidBrush(shadowColor))

@@ -183,8 +183,7 @@ namespace SoulLinkMap
 			// soulOfGraphicsListBindingSource / bodyListBindingSource (選択中の Soul の Body 一覧)
 			// 
 			this.soulOfGraphicsListBindingSource.DataSource = typeof(SoulLinkMap.SoulOfGraphics);
-			this.bodyListBindingSource.DataMember = "BodyList";
-			this.bodyListBindingSource.DataSource = this.soulOfGraphicsListBindingSource;
+			this.soulOfGraphicsListBindingSource.CurrentChanged += new System.EventHandler(this.soulOfGraphicsListBindingSource_CurrentChanged);
 			this.bodyListBindingSource.PositionChanged += new System.EventHandler(this.bodyListBindingSource_PositionChanged);
 			// 
 			// btnSelect

@@ -29,17 +29,14 @@ namespace SoulLinkMap.Tests
 			Application.Idle += idle;
 		}
 
+		/// <summary>Starts the program on this root; its owner window opens the first canvas.</summary>
 		static GraphicsNormalView OpenCanvas(BusinessFilerRectangle root)
 		{
-			if (BusinessCommonResource.OwnerWindow == null || BusinessCommonResource.OwnerWindow.IsDisposed)
-			{
-				Program.CreateCommonResource();
-			}
+			Program.CreateCommonResource();
+			BusinessCommonResource.Setting.ConfirmOnClose = false;
 			BusinessCommonResource.RootNode = root;
-			GraphicsNormalView canvas = BusinessController.Controller.OpenView();
-			canvas.Initialize(GraphicsNormalView.ViewStyleType.Normal, root, root, root.Soul, new NodeHistoryList(root),
-				false, false, 100, 0, 0, 0, false, 5, 5, 2, false, false, null, Point.Empty);
-			return canvas;
+			BusinessCommonResource.OwnerWindow.Show();
+			return (GraphicsNormalView)BusinessCommonResource.OwnerWindow.ActiveMdiChild;
 		}
 
 		static void DropOn(GraphicsNormalView canvas, DataObject data)
@@ -75,7 +72,7 @@ namespace SoulLinkMap.Tests
 			// One column from the top left, in ID order
 			Assert.Equal(a.Bounds.X, c.Bounds.X);
 			Assert.True(a.Bounds.Y < b.Bounds.Y && b.Bounds.Y < c.Bounds.Y);
-			canvas.Close();
+			BusinessCommonResource.OwnerWindow.Close();
 		}
 
 		[Fact]
@@ -122,7 +119,7 @@ namespace SoulLinkMap.Tests
 			canvas.DoCheckLinkToList();
 
 			Assert.Equal(new[] { "ng リンク切れ" }, shown);
-			canvas.Close();
+			BusinessCommonResource.OwnerWindow.Close();
 			File.Delete(alive);
 		}
 
@@ -144,7 +141,7 @@ namespace SoulLinkMap.Tests
 
 			Assert.Contains(item, root.ChildItems);
 			Assert.DoesNotContain(item, folder.ChildItems);
-			canvas.Close();
+			BusinessCommonResource.OwnerWindow.Close();
 		}
 
 		[Fact]
@@ -165,7 +162,7 @@ namespace SoulLinkMap.Tests
 			var box = (BusinessFilerRectangle)Assert.Single(root.ChildItems);
 			Assert.Equal("例", box.ID);
 			Assert.Equal("例", Assert.Single(box.LinkedItems).DisplayName);
-			canvas.Close();
+			BusinessCommonResource.OwnerWindow.Close();
 		}
 
 		[Fact]
@@ -187,7 +184,7 @@ namespace SoulLinkMap.Tests
 
 			var folder = (BusinessFilerRectangle)Assert.Single(root.ChildItems);
 			Assert.Equal("memo.txt", Assert.Single(folder.ChildItems).ID);
-			canvas.Close();
+			BusinessCommonResource.OwnerWindow.Close();
 			Directory.Delete(dir, true);
 		}
 	}
