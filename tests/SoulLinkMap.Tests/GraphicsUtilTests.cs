@@ -80,6 +80,9 @@ namespace SoulLinkMap.Tests
 				Rectangle left = GraphicsUtil.DrawString(g, new Point(100, 100), DrawSide.LEFT_SIDE, "3", Color.White, Color.Black);
 				Assert.Equal(new Point(100, 100), new Point(left.Right, left.Top));
 				Assert.Equal(Color.FromArgb(255, 255, 255), bmp.GetPixel(left.Left + 1, left.Top + 1));
+				// a zoomed canvas gets the same label size, or its overview keeps resizing and repainting
+				g.ScaleTransform(0.85f, 0.85f);
+				Assert.Equal(centred.Size, GraphicsUtil.DrawString(g, new Point(100, 100), DrawSide.RIGHT_SIDE, DrawOutsideFrameType.NONE, 2, DashStyle.Solid, 0, "ID", font, Color.White, Color.Black).Size);
 			}
 		}
 	}
