@@ -1275,11 +1275,13 @@ namespace SoulLinkMap
                         ddeList.Add(new WikipediaDragAndDrop(wikiBox.ID, wikiBox.PageInfo.PageType.ToString(), wikiBox.PageInfo.Url));
                     }
                 }
+                // Cleared before the drag: Mono delivers mouse moves during DoDragDrop, and a move
+                // seen with the start point still set would start a second drag over the first.
+                _ddeDragStartPoint = Point.Empty;
                 if (ddeList.Count > 0)
                 {
                     DoDragDrop(ddeList, DragDropEffects.Link);
                 }
-                _ddeDragStartPoint = Point.Empty;
                 return;
             }
 
