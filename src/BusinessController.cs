@@ -157,10 +157,10 @@ namespace SoulLinkMap
                 return;
             }
 
-            soulLinkMapView.DoCreateGraphics(sender, e);
-            // Gives focus back to the owner window so the map, not the tool window, receives the
-            // next input.
+            // Gives focus back to the owner window first, so the map, not the tool window, receives the
+            // next input and the new shape's ID box keeps the focus it takes.
             BusinessCommonResource.OwnerWindow.Activate();
+            soulLinkMapView.DoCreateGraphics(sender, e);
         }
         private void DrawToolView_OnControlGraphicsStyle(object sender, ControlGraphicsStyleEventArgs e)
         {

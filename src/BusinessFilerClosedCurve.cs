@@ -122,7 +122,7 @@ namespace SoulLinkMap
                     subMenu.Checked = (_imageSizeMode.Equals(ImageSizeModeList.AutoSize));
                     subMenu.CheckedChanged += (a, b) =>
                     {
-                        OnImageSizeModeCheckedChanged((ToolStripMenuItem)_contextMenu.Items.Find("OnAutoSize", true)[0], ImageSizeModeList.AutoSize);
+                        OnImageSizeModeCheckedChanged((ToolStripMenuItem)((ToolStripMenuItem)_contextMenu.Items["OnSizeModeImage"]).DropDownItems.Find("OnAutoSize", true)[0], ImageSizeModeList.AutoSize);
                     };
                     contextMenu.DropDown.Items.Add(subMenu);
                 }
@@ -134,7 +134,7 @@ namespace SoulLinkMap
                     subMenu.Checked = (_imageSizeMode.Equals(ImageSizeModeList.CenterImage));
                     subMenu.CheckedChanged += (a, b) =>
                     {
-                        OnImageSizeModeCheckedChanged((ToolStripMenuItem)_contextMenu.Items.Find("OnCenterImage", true)[0], ImageSizeModeList.CenterImage);
+                        OnImageSizeModeCheckedChanged((ToolStripMenuItem)((ToolStripMenuItem)_contextMenu.Items["OnSizeModeImage"]).DropDownItems.Find("OnCenterImage", true)[0], ImageSizeModeList.CenterImage);
                     };
                     contextMenu.DropDown.Items.Add(subMenu);
                 }
@@ -146,7 +146,7 @@ namespace SoulLinkMap
                     subMenu.Checked = (_imageSizeMode.Equals(ImageSizeModeList.Normal));
                     subMenu.CheckedChanged += (a, b) =>
                     {
-                        OnImageSizeModeCheckedChanged((ToolStripMenuItem)_contextMenu.Items.Find("OnNormal", true)[0], ImageSizeModeList.Normal);
+                        OnImageSizeModeCheckedChanged((ToolStripMenuItem)((ToolStripMenuItem)_contextMenu.Items["OnSizeModeImage"]).DropDownItems.Find("OnNormal", true)[0], ImageSizeModeList.Normal);
                     };
                     contextMenu.DropDown.Items.Add(subMenu);
                 }
@@ -158,7 +158,7 @@ namespace SoulLinkMap
                     subMenu.Checked = (_imageSizeMode.Equals(ImageSizeModeList.StretchImage));
                     subMenu.CheckedChanged += (a, b) =>
                     {
-                        OnImageSizeModeCheckedChanged((ToolStripMenuItem)_contextMenu.Items.Find("OnStretchImage", true)[0], ImageSizeModeList.StretchImage);
+                        OnImageSizeModeCheckedChanged((ToolStripMenuItem)((ToolStripMenuItem)_contextMenu.Items["OnSizeModeImage"]).DropDownItems.Find("OnStretchImage", true)[0], ImageSizeModeList.StretchImage);
                     };
                     contextMenu.DropDown.Items.Add(subMenu);
                 }
@@ -170,7 +170,7 @@ namespace SoulLinkMap
                     subMenu.Checked = (_imageSizeMode.Equals(ImageSizeModeList.Zoom));
                     subMenu.CheckedChanged += (a, b) =>
                     {
-                        OnImageSizeModeCheckedChanged((ToolStripMenuItem)_contextMenu.Items.Find("OnZoom", true)[0], ImageSizeModeList.Zoom);
+                        OnImageSizeModeCheckedChanged((ToolStripMenuItem)((ToolStripMenuItem)_contextMenu.Items["OnSizeModeImage"]).DropDownItems.Find("OnZoom", true)[0], ImageSizeModeList.Zoom);
                     };
                     contextMenu.DropDown.Items.Add(subMenu);
                 }
@@ -208,11 +208,11 @@ namespace SoulLinkMap
             if (sender.Checked)
             {
                 ImageSizeMode = imageSizeMode;
-                ((ToolStripMenuItem)_contextMenu.Items.Find("OnAutoSize", true)[0]).Checked = (_imageSizeMode.Equals(ImageSizeModeList.AutoSize));
-                ((ToolStripMenuItem)_contextMenu.Items.Find("OnCenterImage", true)[0]).Checked = (_imageSizeMode.Equals(ImageSizeModeList.CenterImage));
-                ((ToolStripMenuItem)_contextMenu.Items.Find("OnNormal", true)[0]).Checked = (_imageSizeMode.Equals(ImageSizeModeList.Normal));
-                ((ToolStripMenuItem)_contextMenu.Items.Find("OnStretchImage", true)[0]).Checked = (_imageSizeMode.Equals(ImageSizeModeList.StretchImage));
-                ((ToolStripMenuItem)_contextMenu.Items.Find("OnZoom", true)[0]).Checked = (_imageSizeMode.Equals(ImageSizeModeList.Zoom));
+                ((ToolStripMenuItem)((ToolStripMenuItem)_contextMenu.Items["OnSizeModeImage"]).DropDownItems.Find("OnAutoSize", true)[0]).Checked = (_imageSizeMode.Equals(ImageSizeModeList.AutoSize));
+                ((ToolStripMenuItem)((ToolStripMenuItem)_contextMenu.Items["OnSizeModeImage"]).DropDownItems.Find("OnCenterImage", true)[0]).Checked = (_imageSizeMode.Equals(ImageSizeModeList.CenterImage));
+                ((ToolStripMenuItem)((ToolStripMenuItem)_contextMenu.Items["OnSizeModeImage"]).DropDownItems.Find("OnNormal", true)[0]).Checked = (_imageSizeMode.Equals(ImageSizeModeList.Normal));
+                ((ToolStripMenuItem)((ToolStripMenuItem)_contextMenu.Items["OnSizeModeImage"]).DropDownItems.Find("OnStretchImage", true)[0]).Checked = (_imageSizeMode.Equals(ImageSizeModeList.StretchImage));
+                ((ToolStripMenuItem)((ToolStripMenuItem)_contextMenu.Items["OnSizeModeImage"]).DropDownItems.Find("OnZoom", true)[0]).Checked = (_imageSizeMode.Equals(ImageSizeModeList.Zoom));
             }
         }
 

@@ -440,7 +440,7 @@ namespace SoulLinkMap
             // Each handler finds its item again by name for the same reason: subMenuItem is
             // reassigned for every placement entry.
             subMenuItem.CheckedChanged          += delegate(object sender, EventArgs e)
-            { OnImageSizeModeCheckedChanged((ToolStripMenuItem)_contextMenu.Items.Find("OnAutoSize", true)[0], ImageSizeModeList.AutoSize); };
+            { OnImageSizeModeCheckedChanged((ToolStripMenuItem)((ToolStripMenuItem)_contextMenu.Items["OnSizeModeImage"]).DropDownItems.Find("OnAutoSize", true)[0], ImageSizeModeList.AutoSize); };
             newMenuItem.DropDown.Items.Add(subMenuItem);
 
             subMenuItem                         = new ToolStripMenuItem("CenterImage(&C)");
@@ -449,7 +449,7 @@ namespace SoulLinkMap
             subMenuItem.CheckOnClick            = true;
             subMenuItem.Checked                 = _imageSizeMode.Equals(ImageSizeModeList.CenterImage);
             subMenuItem.CheckedChanged          += delegate(object sender, EventArgs e)
-            { OnImageSizeModeCheckedChanged((ToolStripMenuItem)_contextMenu.Items.Find("OnCenterImage", true)[0], ImageSizeModeList.CenterImage); };
+            { OnImageSizeModeCheckedChanged((ToolStripMenuItem)((ToolStripMenuItem)_contextMenu.Items["OnSizeModeImage"]).DropDownItems.Find("OnCenterImage", true)[0], ImageSizeModeList.CenterImage); };
             newMenuItem.DropDown.Items.Add(subMenuItem);
 
             subMenuItem                         = new ToolStripMenuItem("Normal(&N)");
@@ -458,7 +458,7 @@ namespace SoulLinkMap
             subMenuItem.CheckOnClick            = true;
             subMenuItem.Checked                 = _imageSizeMode.Equals(ImageSizeModeList.Normal);
             subMenuItem.CheckedChanged          += delegate(object sender, EventArgs e)
-            { OnImageSizeModeCheckedChanged((ToolStripMenuItem)_contextMenu.Items.Find("OnNormal", true)[0], ImageSizeModeList.Normal); };
+            { OnImageSizeModeCheckedChanged((ToolStripMenuItem)((ToolStripMenuItem)_contextMenu.Items["OnSizeModeImage"]).DropDownItems.Find("OnNormal", true)[0], ImageSizeModeList.Normal); };
             newMenuItem.DropDown.Items.Add(subMenuItem);
 
             subMenuItem                         = new ToolStripMenuItem("StretchImage(&S)");
@@ -467,7 +467,7 @@ namespace SoulLinkMap
             subMenuItem.CheckOnClick            = true;
             subMenuItem.Checked                 = _imageSizeMode.Equals(ImageSizeModeList.StretchImage);
             subMenuItem.CheckedChanged          += delegate(object sender, EventArgs e)
-            { OnImageSizeModeCheckedChanged((ToolStripMenuItem)_contextMenu.Items.Find("OnStretchImage", true)[0], ImageSizeModeList.StretchImage); };
+            { OnImageSizeModeCheckedChanged((ToolStripMenuItem)((ToolStripMenuItem)_contextMenu.Items["OnSizeModeImage"]).DropDownItems.Find("OnStretchImage", true)[0], ImageSizeModeList.StretchImage); };
             newMenuItem.DropDown.Items.Add(subMenuItem);
 
             subMenuItem                         = new ToolStripMenuItem("Zoom(&Z)");
@@ -476,7 +476,7 @@ namespace SoulLinkMap
             subMenuItem.CheckOnClick            = true;
             subMenuItem.Checked                 = _imageSizeMode.Equals(ImageSizeModeList.Zoom);
             subMenuItem.CheckedChanged          += delegate(object sender, EventArgs e)
-            { OnImageSizeModeCheckedChanged((ToolStripMenuItem)_contextMenu.Items.Find("OnZoom", true)[0], ImageSizeModeList.Zoom); };
+            { OnImageSizeModeCheckedChanged((ToolStripMenuItem)((ToolStripMenuItem)_contextMenu.Items["OnSizeModeImage"]).DropDownItems.Find("OnZoom", true)[0], ImageSizeModeList.Zoom); };
             newMenuItem.DropDown.Items.Add(subMenuItem);
 
             newMenuItem                         = new ToolStripMenuItem("画像の比率に合わせる(&X)");
@@ -572,11 +572,11 @@ namespace SoulLinkMap
             if (sender.Checked)
             {
                 ImageSizeMode               = imageSizeMode;
-                ((ToolStripMenuItem)_contextMenu.Items.Find("OnAutoSize", true)[0]).Checked = _imageSizeMode.Equals(ImageSizeModeList.AutoSize);
-                ((ToolStripMenuItem)_contextMenu.Items.Find("OnCenterImage", true)[0]).Checked = _imageSizeMode.Equals(ImageSizeModeList.CenterImage);
-                ((ToolStripMenuItem)_contextMenu.Items.Find("OnNormal", true)[0]).Checked = _imageSizeMode.Equals(ImageSizeModeList.Normal);
-                ((ToolStripMenuItem)_contextMenu.Items.Find("OnStretchImage", true)[0]).Checked = _imageSizeMode.Equals(ImageSizeModeList.StretchImage);
-                ((ToolStripMenuItem)_contextMenu.Items.Find("OnZoom", true)[0]).Checked = _imageSizeMode.Equals(ImageSizeModeList.Zoom);
+                ((ToolStripMenuItem)((ToolStripMenuItem)_contextMenu.Items["OnSizeModeImage"]).DropDownItems.Find("OnAutoSize", true)[0]).Checked = _imageSizeMode.Equals(ImageSizeModeList.AutoSize);
+                ((ToolStripMenuItem)((ToolStripMenuItem)_contextMenu.Items["OnSizeModeImage"]).DropDownItems.Find("OnCenterImage", true)[0]).Checked = _imageSizeMode.Equals(ImageSizeModeList.CenterImage);
+                ((ToolStripMenuItem)((ToolStripMenuItem)_contextMenu.Items["OnSizeModeImage"]).DropDownItems.Find("OnNormal", true)[0]).Checked = _imageSizeMode.Equals(ImageSizeModeList.Normal);
+                ((ToolStripMenuItem)((ToolStripMenuItem)_contextMenu.Items["OnSizeModeImage"]).DropDownItems.Find("OnStretchImage", true)[0]).Checked = _imageSizeMode.Equals(ImageSizeModeList.StretchImage);
+                ((ToolStripMenuItem)((ToolStripMenuItem)_contextMenu.Items["OnSizeModeImage"]).DropDownItems.Find("OnZoom", true)[0]).Checked = _imageSizeMode.Equals(ImageSizeModeList.Zoom);
             }
         }
 

@@ -176,10 +176,10 @@ namespace SoulLinkMap
             item.CheckedChanged += new EventHandler(
                 delegate( object sender , EventArgs e )
                 {
-                    // Items are looked up by name, searching nested menus, because they live in
-                    // the "OnSizeModeImage" dropdown. Renaming an item breaks this lookup.
+                    // Items are looked up by name in the dropdown they live in (Mono's Find does not
+                    // search nested menus). Renaming an item breaks this lookup.
                     OnImageSizeModeCheckedChanged(
-                        _contextMenu.Items.Find( "OnAutoSize" , true )[ 0 ] as ToolStripMenuItem ,
+                        ((ToolStripMenuItem)_contextMenu.Items["OnSizeModeImage"]).DropDownItems.Find( "OnAutoSize" , true )[ 0 ] as ToolStripMenuItem ,
                         ImageSizeModeList.AutoSize );
                 }
             );
@@ -197,7 +197,7 @@ namespace SoulLinkMap
                 delegate( object sender , EventArgs e )
                 {
                     OnImageSizeModeCheckedChanged(
-                        _contextMenu.Items.Find( "OnCenterImage" , true )[ 0 ] as ToolStripMenuItem ,
+                        ((ToolStripMenuItem)_contextMenu.Items["OnSizeModeImage"]).DropDownItems.Find( "OnCenterImage" , true )[ 0 ] as ToolStripMenuItem ,
                         ImageSizeModeList.CenterImage );
                 }
             );
@@ -215,7 +215,7 @@ namespace SoulLinkMap
                 delegate( object sender , EventArgs e )
                 {
                     OnImageSizeModeCheckedChanged(
-                        _contextMenu.Items.Find( "OnNormal" , true )[ 0 ] as ToolStripMenuItem ,
+                        ((ToolStripMenuItem)_contextMenu.Items["OnSizeModeImage"]).DropDownItems.Find( "OnNormal" , true )[ 0 ] as ToolStripMenuItem ,
                         ImageSizeModeList.Normal );
                 }
             );
@@ -233,7 +233,7 @@ namespace SoulLinkMap
                 delegate( object sender , EventArgs e )
                 {
                     OnImageSizeModeCheckedChanged(
-                        _contextMenu.Items.Find( "OnStretchImage" , true )[ 0 ] as ToolStripMenuItem ,
+                        ((ToolStripMenuItem)_contextMenu.Items["OnSizeModeImage"]).DropDownItems.Find( "OnStretchImage" , true )[ 0 ] as ToolStripMenuItem ,
                         ImageSizeModeList.StretchImage );
                 }
             );
@@ -251,7 +251,7 @@ namespace SoulLinkMap
                 delegate( object sender , EventArgs e )
                 {
                     OnImageSizeModeCheckedChanged(
-                        _contextMenu.Items.Find( "OnZoom" , true )[ 0 ] as ToolStripMenuItem ,
+                        ((ToolStripMenuItem)_contextMenu.Items["OnSizeModeImage"]).DropDownItems.Find( "OnZoom" , true )[ 0 ] as ToolStripMenuItem ,
                         ImageSizeModeList.Zoom );
                 }
             );
@@ -289,11 +289,11 @@ namespace SoulLinkMap
             if( sender.Checked )
             {
                 ImageSizeMode = imageSizeMode;
-                ( _contextMenu.Items.Find( "OnAutoSize" , true )[ 0 ] as ToolStripMenuItem ).Checked = _imageSizeMode.Equals( ImageSizeModeList.AutoSize );
-                ( _contextMenu.Items.Find( "OnCenterImage" , true )[ 0 ] as ToolStripMenuItem ).Checked = _imageSizeMode.Equals( ImageSizeModeList.CenterImage );
-                ( _contextMenu.Items.Find( "OnNormal" , true )[ 0 ] as ToolStripMenuItem ).Checked = _imageSizeMode.Equals( ImageSizeModeList.Normal );
-                ( _contextMenu.Items.Find( "OnStretchImage" , true )[ 0 ] as ToolStripMenuItem ).Checked = _imageSizeMode.Equals( ImageSizeModeList.StretchImage );
-                ( _contextMenu.Items.Find( "OnZoom" , true )[ 0 ] as ToolStripMenuItem ).Checked = _imageSizeMode.Equals( ImageSizeModeList.Zoom );
+                ( ((ToolStripMenuItem)_contextMenu.Items["OnSizeModeImage"]).DropDownItems.Find( "OnAutoSize" , true )[ 0 ] as ToolStripMenuItem ).Checked = _imageSizeMode.Equals( ImageSizeModeList.AutoSize );
+                ( ((ToolStripMenuItem)_contextMenu.Items["OnSizeModeImage"]).DropDownItems.Find( "OnCenterImage" , true )[ 0 ] as ToolStripMenuItem ).Checked = _imageSizeMode.Equals( ImageSizeModeList.CenterImage );
+                ( ((ToolStripMenuItem)_contextMenu.Items["OnSizeModeImage"]).DropDownItems.Find( "OnNormal" , true )[ 0 ] as ToolStripMenuItem ).Checked = _imageSizeMode.Equals( ImageSizeModeList.Normal );
+                ( ((ToolStripMenuItem)_contextMenu.Items["OnSizeModeImage"]).DropDownItems.Find( "OnStretchImage" , true )[ 0 ] as ToolStripMenuItem ).Checked = _imageSizeMode.Equals( ImageSizeModeList.StretchImage );
+                ( ((ToolStripMenuItem)_contextMenu.Items["OnSizeModeImage"]).DropDownItems.Find( "OnZoom" , true )[ 0 ] as ToolStripMenuItem ).Checked = _imageSizeMode.Equals( ImageSizeModeList.Zoom );
             }
         }
 

@@ -98,9 +98,9 @@ namespace SoulLinkMap {
             modeSizeMode.CheckOnClick = true;
             modeSizeMode.Checked = _imageSizeMode.Equals(ImageSizeModeList.AutoSize);
             modeSizeMode.CheckedChanged += (sender, e) => {
-                // Items are found by Name with a recursive search, because they sit in a submenu.
+                // Items are found by Name in their submenu (Mono's Find does not search submenus).
                 // The names here and in OnImageSizeModeCheckedChanged must match.
-                OnImageSizeModeCheckedChanged(((ToolStripMenuItem)_contextMenu.Items.Find("OnAutoSize", true)[0]), ImageSizeModeList.AutoSize);
+                OnImageSizeModeCheckedChanged(((ToolStripMenuItem)((ToolStripMenuItem)_contextMenu.Items["OnSizeModeImage"]).DropDownItems.Find("OnAutoSize", true)[0]), ImageSizeModeList.AutoSize);
             };
             mi.DropDown.Items.Add(modeSizeMode);
             modeSizeMode = new ToolStripMenuItem("CenterImage(&C)");
@@ -109,7 +109,7 @@ namespace SoulLinkMap {
             modeSizeMode.CheckOnClick = true;
             modeSizeMode.Checked = _imageSizeMode.Equals(ImageSizeModeList.CenterImage);
             modeSizeMode.CheckedChanged += (sender, e) => {
-                OnImageSizeModeCheckedChanged(((ToolStripMenuItem)_contextMenu.Items.Find("OnCenterImage", true)[0]), ImageSizeModeList.CenterImage);
+                OnImageSizeModeCheckedChanged(((ToolStripMenuItem)((ToolStripMenuItem)_contextMenu.Items["OnSizeModeImage"]).DropDownItems.Find("OnCenterImage", true)[0]), ImageSizeModeList.CenterImage);
             };
             mi.DropDown.Items.Add(modeSizeMode);
             modeSizeMode = new ToolStripMenuItem("Normal(&N)");
@@ -118,7 +118,7 @@ namespace SoulLinkMap {
             modeSizeMode.CheckOnClick = true;
             modeSizeMode.Checked = _imageSizeMode.Equals(ImageSizeModeList.Normal);
             modeSizeMode.CheckedChanged += (sender, e) => {
-                OnImageSizeModeCheckedChanged(((ToolStripMenuItem)_contextMenu.Items.Find("OnNormal", true)[0]), ImageSizeModeList.Normal);
+                OnImageSizeModeCheckedChanged(((ToolStripMenuItem)((ToolStripMenuItem)_contextMenu.Items["OnSizeModeImage"]).DropDownItems.Find("OnNormal", true)[0]), ImageSizeModeList.Normal);
             };
             mi.DropDown.Items.Add(modeSizeMode);
             modeSizeMode = new ToolStripMenuItem("StretchImage(&S)");
@@ -127,7 +127,7 @@ namespace SoulLinkMap {
             modeSizeMode.CheckOnClick = true;
             modeSizeMode.Checked = _imageSizeMode.Equals(ImageSizeModeList.StretchImage);
             modeSizeMode.CheckedChanged += (sender, e) => {
-                OnImageSizeModeCheckedChanged(((ToolStripMenuItem)_contextMenu.Items.Find("OnStretchImage", true)[0]), ImageSizeModeList.StretchImage);
+                OnImageSizeModeCheckedChanged(((ToolStripMenuItem)((ToolStripMenuItem)_contextMenu.Items["OnSizeModeImage"]).DropDownItems.Find("OnStretchImage", true)[0]), ImageSizeModeList.StretchImage);
             };
             mi.DropDown.Items.Add(modeSizeMode);
             modeSizeMode = new ToolStripMenuItem("Zoom(&Z)");
@@ -136,7 +136,7 @@ namespace SoulLinkMap {
             modeSizeMode.CheckOnClick = true;
             modeSizeMode.Checked = _imageSizeMode.Equals(ImageSizeModeList.Zoom);
             modeSizeMode.CheckedChanged += (sender, e) => {
-                OnImageSizeModeCheckedChanged(((ToolStripMenuItem)_contextMenu.Items.Find("OnZoom", true)[0]), ImageSizeModeList.Zoom);
+                OnImageSizeModeCheckedChanged(((ToolStripMenuItem)((ToolStripMenuItem)_contextMenu.Items["OnSizeModeImage"]).DropDownItems.Find("OnZoom", true)[0]), ImageSizeModeList.Zoom);
             };
             mi.DropDown.Items.Add(modeSizeMode);
             _contextMenu.Items.Add(mi);
@@ -201,11 +201,11 @@ namespace SoulLinkMap {
             if (sender.Checked) {
                 ImageSizeMode = imageSizeMode;
                 // 他の項目のチェックを更新する
-                ((ToolStripMenuItem)_contextMenu.Items.Find("OnAutoSize", true)[0]).Checked = _imageSizeMode.Equals(ImageSizeModeList.AutoSize);
-                ((ToolStripMenuItem)_contextMenu.Items.Find("OnCenterImage", true)[0]).Checked = _imageSizeMode.Equals(ImageSizeModeList.CenterImage);
-                ((ToolStripMenuItem)_contextMenu.Items.Find("OnNormal", true)[0]).Checked = _imageSizeMode.Equals(ImageSizeModeList.Normal);
-                ((ToolStripMenuItem)_contextMenu.Items.Find("OnStretchImage", true)[0]).Checked = _imageSizeMode.Equals(ImageSizeModeList.StretchImage);
-                ((ToolStripMenuItem)_contextMenu.Items.Find("OnZoom", true)[0]).Checked = _imageSizeMode.Equals(ImageSizeModeList.Zoom);
+                ((ToolStripMenuItem)((ToolStripMenuItem)_contextMenu.Items["OnSizeModeImage"]).DropDownItems.Find("OnAutoSize", true)[0]).Checked = _imageSizeMode.Equals(ImageSizeModeList.AutoSize);
+                ((ToolStripMenuItem)((ToolStripMenuItem)_contextMenu.Items["OnSizeModeImage"]).DropDownItems.Find("OnCenterImage", true)[0]).Checked = _imageSizeMode.Equals(ImageSizeModeList.CenterImage);
+                ((ToolStripMenuItem)((ToolStripMenuItem)_contextMenu.Items["OnSizeModeImage"]).DropDownItems.Find("OnNormal", true)[0]).Checked = _imageSizeMode.Equals(ImageSizeModeList.Normal);
+                ((ToolStripMenuItem)((ToolStripMenuItem)_contextMenu.Items["OnSizeModeImage"]).DropDownItems.Find("OnStretchImage", true)[0]).Checked = _imageSizeMode.Equals(ImageSizeModeList.StretchImage);
+                ((ToolStripMenuItem)((ToolStripMenuItem)_contextMenu.Items["OnSizeModeImage"]).DropDownItems.Find("OnZoom", true)[0]).Checked = _imageSizeMode.Equals(ImageSizeModeList.Zoom);
             }
         }
 

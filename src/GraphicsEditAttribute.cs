@@ -397,8 +397,10 @@ namespace SoulLinkMap
             if (colorDialog1.ShowDialog(this) == DialogResult.OK)
             {
                 pc.BackColor = colorDialog1.Color;
-                // Commit pushes the picked colour through the binding into the current attribute,
-                // so the grid shows it.
+                // The binding writes the picked colour into the current attribute (Mono's
+                // EndCurrentEdit does not read the controls), and Commit ends the edit so the grid
+                // shows it.
+                pc.DataBindings["BackColor"].WriteValue();
                 this.Commit();
             }
         }

@@ -137,6 +137,9 @@ namespace SoulLinkMap
 
         private void ChangeBody(IGraphicsBase body)
         {
+            // Mono keeps a cleared binding writing into its old source, so it is stopped before
+            // the box is cleared or rebound.
+            foreach (Binding binding in txtMessage.DataBindings) binding.DataSourceUpdateMode = DataSourceUpdateMode.Never;
             //bodyを入れ替える.
             _body = body;
             if (_body == null)

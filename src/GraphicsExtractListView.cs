@@ -336,6 +336,9 @@ namespace SoulLinkMap
                 graphicsBaseListDataGridView.RowEnter -= new DataGridViewCellEventHandler(graphicsBaseListDataGridView_RowEnter);
                 graphicsBaseListDataGridView.CellFormatting -= new DataGridViewCellFormattingEventHandler(graphicsBaseListDataGridView_CellFormatting);
                 graphicsBaseListBindingSource.DataSource = _graphicsList;
+                // Bound again: Mono's grid keeps the columns mapped by the previous list's item properties.
+                graphicsBaseListDataGridView.DataSource = null;
+                graphicsBaseListDataGridView.DataSource = graphicsBaseListBindingSource;
                 graphicsBaseListBindingSource.CurrencyManager.Refresh();
                 // An empty list leaves the position alone.
                 if (_graphicsList.Count > 0)

@@ -197,6 +197,8 @@ namespace SoulLinkMap
 				// Enter with an empty or blank keyword does nothing. The null arguments are fine
 				// because btnOK_Click never reads them.
 				if ( !String.IsNullOrEmpty( keyWordTextBox.Text.Trim() ) ) {
+					// Mono's EndCurrentEdit does not read the focused box, so its text is written first.
+					keyWordTextBox.DataBindings["Text"].WriteValue();
 					btnOK_Click( null, null );
 				}
 			}

@@ -252,8 +252,9 @@ namespace SoulLinkMap
 
 			_nodeHistoryForm = new GraphicsNodeHistory(this.Text + " (履歴)");
 			_nodeHistoryForm.FormClosed += new FormClosedEventHandler(_nodeHistoryForm_FormClosed);
-			_nodeHistoryForm.Show(this);
+			// Bound before it is shown: Mono's grid leaves its columns unbound when the list arrives after Show.
 			SyncNodeHistoryForm();
+			_nodeHistoryForm.Show(this);
 		}
 
 		private void _nodeHistoryForm_FormClosed(object sender, FormClosedEventArgs e)

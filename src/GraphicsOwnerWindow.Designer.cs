@@ -380,6 +380,7 @@ namespace SoulLinkMap
 			this.toolStripMainMenuItemDisplayZOrder.CheckOnClick = true;
 			this.toolStripMainMenuItemDisplayZOrder.Name = "toolStripMainMenuItemDisplayZOrder";
 			this.toolStripMainMenuItemDisplayZOrder.Text = "Zオーダー表示";
+			this.toolStripMainMenuItemDisplayZOrder.Click += new System.EventHandler(this.toolStripMainMenuItemDisplayZOrder_Click);
 			// 
 			// toolStripMainMenuSeparator8
 			// 

@@ -353,6 +353,8 @@ namespace SoulLinkMap
 		{
 			foreach (Form child in MdiChildren) child.Invalidate(true);
 		}
+		/// <summary>マップ全体のアイテムのZオーダー表示を切り替える</summary>
+		private void toolStripMainMenuItemDisplayZOrder_Click(object sender, EventArgs e) { GraphicsBaseList.SetZOrder(BusinessCommonResource.RootNode, isDisplayZOrder, true); }
 		private void toolStripMainMenuItemRefreshOverlook_Click(object sender, EventArgs e) { DoOnActiveView(v => v.DoRefreshOverlookItemPosition()); }
 		#endregion
 

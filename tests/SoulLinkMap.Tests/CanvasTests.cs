@@ -201,5 +201,56 @@ namespace SoulLinkMap.Tests
 			}
 			finally { Close(); }
 		}
+
+		[Fact]
+		public void APaletteShapeKeepsItsIdEditorOpenOnTheCanvas()
+		{
+			GraphicsNormalView canvas = Open(out IIncludeChildGraphics root);
+			GraphicsDrawToolView palette = BusinessController.Controller.OpenDrawToolView();
+			try
+			{
+				((ToolStrip)palette.Controls.Find("toolStripPalette", true)[0]).Items["btnEllipse"].PerformClick();
+
+				Assert.IsType<BusinessFilerEllipse>(Assert.Single(root.ChildItems));
+				Assert.Contains(canvas.Controls.Find("idTextBox", true), c => !c.IsDisposed);
+			}
+			finally { palette.Close(); Close(); }
+		}
+
+		[Fact]
+		public void TheHistoryWindowListsTheVisitedNodesAndARowMovesTheCanvas()
+		{
+			GraphicsNormalView canvas = Open(out IIncludeChildGraphics root);
+			try
+			{
+				BoxWithChild(root);
+				Press(canvas, Keys.Enter);
+				canvas.DoNodeHistory();
+				DataGridView grid = ((GraphicsNodeHistory)Application.OpenForms["GraphicsNodeHistory"]).NodeHistorydataGridView;
+
+				Assert.Equal(canvas.NodeHistoryList[1].NodeKey, grid.Rows[1].Cells[0].Value);
+				grid.CurrentCell = grid.Rows[0].Cells[0];
+				Assert.Same(root, canvas.CurrentNode);
+			}
+			finally { Close(); }
+		}
+
+		[Fact]
+		public void TheZOrderMenuShowsAndHidesTheOrderOfEveryItem()
+		{
+			Open(out IIncludeChildGraphics root);
+			try
+			{
+				BusinessFilerRectangle box = BoxWithChild(root);
+				var view = (ToolStripMenuItem)BusinessCommonResource.OwnerWindow.MainMenuStrip.Items["toolStripMainMenuItemView"];
+				ToolStripItem zOrder = view.DropDownItems["toolStripMainMenuItemDisplayZOrder"];
+
+				zOrder.PerformClick();
+				Assert.True(box.DisplayPriority && box.ChildItems[0].DisplayPriority);
+				zOrder.PerformClick();
+				Assert.False(box.DisplayPriority || box.ChildItems[0].DisplayPriority);
+			}
+			finally { Close(); }
+		}
 	}
 }

@@ -4,6 +4,7 @@ using System.Drawing.Drawing2D;
 using System.IO;
 using System.Reflection;
 using System.Runtime.Serialization.Formatters.Soap;
+using System.Windows.Forms;
 using SoulLinkMap;
 using Xunit;
 
@@ -77,6 +78,17 @@ namespace SoulLinkMap.Tests
 			Assert.Equal("tri", child.ID);
 			Assert.Equal(polygon.PointOnGraphicsList.Points, child.PointOnGraphicsList.Points);
 			Assert.Equal(root.PointOnGraphicsList.Points, copy.PointOnGraphicsList.Points);
+		}
+
+		[Fact]
+		public void PlacementChosenOnTheShapeMenuUnchecksTheOthers()
+		{
+			var rect = new BusinessFilerRectangle(new Point(10, 10), 80, 40);
+			typeof(GraphicsRectangle).GetMethod("CreateContextMenu", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(rect, null);
+			ToolStripItemCollection placement = ((ToolStripMenuItem)rect.ContextMenu.Items["OnSizeModeImage"]).DropDownItems;
+			placement["OnStretchImage"].PerformClick();
+			Assert.Equal(ImageSizeModeList.StretchImage, rect.ImageSizeMode);
+			Assert.False(((ToolStripMenuItem)placement["OnZoom"]).Checked);
 		}
 
 		static void Click(GraphicsLine line, string handler)

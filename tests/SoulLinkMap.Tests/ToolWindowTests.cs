@@ -1,4 +1,5 @@
 using System.Drawing;
+using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
 
@@ -64,6 +65,34 @@ namespace SoulLinkMap.Tests
 		}
 
 		[Fact]
+		public void EnterInTheKeywordBoxSearchesAndTheReusedResultListShowsTheHit()
+		{
+			OpenCanvas();
+			BusinessCommonResource.KeywordResultList = new GraphicsBaseList();
+			new BusinessFilerRectangle(BusinessCommonResource.RootNode, Point.Empty, 40, 40) { ID = "banana" };
+			GraphicsKeywordSearchSettingsView search = BusinessController.Controller.OpenKeywordSearchView();
+			try
+			{
+				// No keyword finds nothing: the result list opens empty and the search stays open.
+				Find<Button>(search, "btnOK").PerformClick();
+				TextBox keyword = Find<TextBox>(search, "keyWordTextBox");
+				keyword.Text = "an";
+				typeof(Control).GetMethod("OnKeyDown", BindingFlags.NonPublic | BindingFlags.Instance)
+					.Invoke(keyword, new object[] { new KeyEventArgs(Keys.Enter) });
+
+				GraphicsExtractListView result = GraphicsExtractListView.View;
+				Assert.Equal("an の 検索結果 1 件", result.Text);
+				Assert.Equal("banana", Find<DataGridView>(result, "graphicsBaseListDataGridView").Rows[0].Cells["iDDataGridViewTextBoxColumn1"].FormattedValue);
+			}
+			finally
+			{
+				GraphicsKeywordSearchSettingsView.CloseView();
+				if (GraphicsExtractListView.View != null) GraphicsExtractListView.View.Close();
+				BusinessCommonResource.OwnerWindow.Close();
+			}
+		}
+
+		[Fact]
 		public void SoulMateIsEditedThenRemovedOnBothSides()
 		{
 			var a = new GraphicsRectangle(Point.Empty, 10, 10);
@@ -90,6 +119,28 @@ namespace SoulLinkMap.Tests
 				Assert.Empty(a.Soul.SoulMateList);
 				Assert.Empty(b.Soul.SoulMateList);
 				Assert.Empty(list.Items);
+			}
+			finally
+			{
+				view.Close();
+			}
+		}
+
+		[Fact]
+		public void MessageViewTurnedToAnotherBodyLeavesTheFirstMessage()
+		{
+			BusinessCommonResource.Setting = new BusinessSettings();
+			var a = new GraphicsRectangle(Point.Empty, 10, 10) { Message = "apple" };
+			var b = new GraphicsRectangle(new Point(50, 0), 10, 10);
+			GraphicsEditMessageView.ShowView(null, a);
+			GraphicsEditMessageView view = GraphicsEditMessageView.View;
+			try
+			{
+				GraphicsEditMessageView.ShowView(null, b);
+				Find<TextBox>(view, "txtMessage").Text = "banana";
+
+				Assert.Equal("apple", a.Message);
+				Assert.Equal("banana", b.Message);
 			}
 			finally
 			{
