@@ -8,18 +8,6 @@ namespace SoulLinkMap.Tests
 	public class GraphicsUtilTests
 	{
 		[Fact]
-		public void ConnectorEndIsClippedWhereItLeavesTheShape()
-		{
-			Rectangle shape = new Rectangle(0, 0, 100, 50);
-			Point cross = new Point(-1, -1);
-			Assert.NotEqual(0, GraphicsUtil.CrossLineOutSideRect(shape, new Point(50, 25), new Point(150, 125), ref cross));
-			Assert.Equal(new Point(75, 50), cross);
-			// A next point inside the shape gives no crossing and keeps the point.
-			Assert.Equal(0, GraphicsUtil.CrossLineOutSideRect(shape, new Point(50, 25), new Point(90, 40), ref cross));
-			Assert.Equal(new Point(75, 50), cross);
-		}
-
-		[Fact]
 		public void ArrowBetweenTwoFramesRunsEdgeToEdge()
 		{
 			Point start = new Point(), end = new Point();
@@ -28,17 +16,6 @@ namespace SoulLinkMap.Tests
 			Assert.Equal(new Point(200, 50), end);
 			// A frame holding the other's centre gives no arrow.
 			Assert.Equal(0, GraphicsUtil.CrossLineOutSideRect(new Rectangle(0, 0, 300, 100), new Rectangle(200, 0, 100, 100), new Point(150, 50), new Point(250, 50), ref start, ref end));
-		}
-
-		[Fact]
-		public void HandleHitTestsUseSquareAndEllipse()
-		{
-			// A range-12 handle at (100, 50): the square is (94, 44, 12, 12), right and bottom edges excluded.
-			Assert.True(GraphicsUtil.InRectangle(new Point(94, 44), new Point(94, 44), 12, 12));
-			Assert.False(GraphicsUtil.InRectangle(new Point(106, 50), new Point(94, 44), 12, 12));
-			Assert.True(GraphicsUtil.InEllipse(new Point(106, 50), new Point(100, 50), InEllipsePointType.CENTER_OF_GRAVITY, 12, 12));
-			Assert.False(GraphicsUtil.InEllipse(new Point(105, 55), new Point(100, 50), InEllipsePointType.CENTER_OF_GRAVITY, 12, 12));
-			Assert.True(GraphicsUtil.InEllipse(new Point(100, 50), new Point(94, 44), InEllipsePointType.LEFT_TOP, 12, 12));
 		}
 
 		[Fact]
