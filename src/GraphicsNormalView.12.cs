@@ -373,23 +373,27 @@ namespace SoulLinkMap
 			pctScreen.Invalidate();
 		}
 
-		/// <summary>
-		/// 図形をコピーリストに置く（親はカレントノード）
-		/// </summary>
 		private void graphics_OnCopy(IGraphicsBase sender, EventArgs e)
 		{
-			CopyGraphicsList copies = new CopyGraphicsList();
-			copies.Add(new CopyGraphics(sender, _currentNode));
-			BusinessCommonResource.CopyGraphics(copies, BusinessCommonResource.ListAddMethod.ReplaceAll);
-			SetMessage("コピーしました(" + BusinessCommonResource.CopyGraphicsList.Count + ")");
+			CopyShape(sender, BusinessCommonResource.ListAddMethod.ReplaceAll);
 		}
 
 		private void graphics_OnCopyAdd(IGraphicsBase sender, EventArgs e)
 		{
+			CopyShape(sender, BusinessCommonResource.ListAddMethod.Add);
+		}
+
+		/// <summary>
+		/// 図形をコピーリストに置く（親はカレントノード）。メッセージは DoCopySelectedItems と同じ
+		/// </summary>
+		private void CopyShape(IGraphicsBase sender, BusinessCommonResource.ListAddMethod copyMethod)
+		{
 			CopyGraphicsList copies = new CopyGraphicsList();
 			copies.Add(new CopyGraphics(sender, _currentNode));
-			BusinessCommonResource.CopyGraphics(copies, BusinessCommonResource.ListAddMethod.Add);
-			SetMessage("コピーリストに追加しました(" + copies.Count + ")");
+			BusinessCommonResource.CopyGraphics(copies, copyMethod);
+			SetMessage(copyMethod == BusinessCommonResource.ListAddMethod.Add
+				? "コピーリストに追加しました(" + copies.Count + ")"
+				: "コピーしました(" + BusinessCommonResource.CopyGraphicsList.Count + ")");
 		}
 
 		/// <summary>

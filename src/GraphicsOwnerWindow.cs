@@ -103,6 +103,12 @@ namespace SoulLinkMap
 			get { return ActiveMdiChild as GraphicsNormalView; }
 		}
 
+		/// <summary>アクティブなキャンバスのカレントノード（キャンバスがないか俯瞰表示中ならnull）</summary>
+		private IIncludeChildGraphics ActiveNode
+		{
+			get { return ActiveView == null ? null : ActiveView.CurrentNode; }
+		}
+
 		/// <summary>アクティブなキャンバスがあれば処理を行う</summary>
 		private void DoOnActiveView(Action<GraphicsNormalView> action)
 		{
@@ -366,19 +372,16 @@ namespace SoulLinkMap
 		private void toolStripMainMenuItemLoupeView_Click(object sender, EventArgs e) { BusinessController.Controller.OpenLoupeView(); }
 		private void toolStripMainMenuItemEditMessageView_Click(object sender, EventArgs e)
 		{
-			GraphicsNormalView v = ActiveView;
-			BusinessController.Controller.OpenEditMessageView(v == null || v.CurrentNode == null ? null : v.CurrentNode.ChildItems.SelectedTop);
+			BusinessController.Controller.OpenEditMessageView(ActiveNode == null ? null : ActiveNode.ChildItems.SelectedTop);
 		}
 		private void toolStripMainMenuItemEditSoulMateView_Click(object sender, EventArgs e)
 		{
-			GraphicsNormalView v = ActiveView;
-			IGraphicsBase target = v == null || v.CurrentNode == null ? null : v.CurrentNode.ChildItems.SelectedTop;
+			IGraphicsBase target = ActiveNode == null ? null : ActiveNode.ChildItems.SelectedTop;
 			BusinessController.Controller.OpenEditSoulMateView(target == null ? null : target.Soul);
 		}
 		private void toolStripMainMenuItemEditStyleView_Click(object sender, EventArgs e)
 		{
-			GraphicsNormalView v = ActiveView;
-			BusinessController.Controller.OpenEditStyleView(v == null || v.CurrentNode == null ? new GraphicsBaseList() : v.CurrentNode.ChildItems.SelectedItems());
+			BusinessController.Controller.OpenEditStyleView(ActiveNode == null ? new GraphicsBaseList() : ActiveNode.ChildItems.SelectedItems());
 		}
 		private void toolStripMainMenuItemWikipediaDiver_Click(object sender, EventArgs e) { BusinessController.Controller.OpenWikipediaDiverView(); }
 		private void toolStripMainMenuItemKeywordList_Click(object sender, EventArgs e) { DoOnActiveView(v => v.DoKeywordList()); }
@@ -389,8 +392,7 @@ namespace SoulLinkMap
 		#region ウィンドウ
 		private void toolStripMainMenuItemNewWindow_Click(object sender, EventArgs e)
 		{
-			GraphicsNormalView v = ActiveView;
-			OpenNewView(v == null || v.CurrentNode == null ? BusinessCommonResource.RootNode : v.CurrentNode);
+			OpenNewView(ActiveNode ?? BusinessCommonResource.RootNode);
 		}
 		private void toolStripMainMenuItemCascade_Click(object sender, EventArgs e) { LayoutMdi(MdiLayout.Cascade); }
 		private void toolStripMainMenuItemTileVertical_Click(object sender, EventArgs e) { LayoutMdi(MdiLayout.TileVertical); }

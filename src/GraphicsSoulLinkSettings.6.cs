@@ -145,15 +145,7 @@ namespace SoulLinkMap
 					dividedAreaList = new DrawnGroupingAreaList(BusinessCommonResource.Setting.CashGroupingSize, _currentNodeOverLookView.ChildItems);
 				}
 
-				hScrollBar1.Visible = false;
-				vScrollBar1.Visible = false;
-				hScrollBar1.Maximum = pctOverLook.ClientSize.Width - 1;
-				vScrollBar1.Maximum = pctOverLook.ClientSize.Height - 1;
-				SetValueOfScrollBar();
-				SetCenterScreen(cp);
-				pctOverLook.Invalidate();
-				hScrollBar1.Visible = true;
-				vScrollBar1.Visible = true;
+				RefitScrollBars(cp);
 			}
 			finally
 			{
@@ -483,6 +475,22 @@ namespace SoulLinkMap
 		}
 
 		/// <summary>
+		/// スクロール範囲を俯瞰図に合わせ直し、指定したキャンバス座標を画面の中央に戻す
+		/// </summary>
+		private void RefitScrollBars(Point center)
+		{
+			hScrollBar1.Visible = false;
+			vScrollBar1.Visible = false;
+			hScrollBar1.Maximum = pctOverLook.ClientSize.Width - 1;
+			vScrollBar1.Maximum = pctOverLook.ClientSize.Height - 1;
+			SetValueOfScrollBar();
+			SetCenterScreen(center);
+			pctOverLook.Invalidate();
+			hScrollBar1.Visible = true;
+			vScrollBar1.Visible = true;
+		}
+
+		/// <summary>
 		/// 俯瞰図の縮尺率を 10% から 500% の範囲で変え、画面中央の位置を保つ
 		/// </summary>
 		private void ChangeCanvasRate(int canvasRate)
@@ -492,15 +500,7 @@ namespace SoulLinkMap
 
 			_canvasRateOverLook = Math.Max(10, Math.Min(500, canvasRate));
 
-			hScrollBar1.Visible = false;
-			vScrollBar1.Visible = false;
-			hScrollBar1.Maximum = pctOverLook.ClientSize.Width - 1;
-			vScrollBar1.Maximum = pctOverLook.ClientSize.Height - 1;
-			SetValueOfScrollBar();
-			SetCenterScreen(pointOfCenter);
-			pctOverLook.Invalidate();
-			hScrollBar1.Visible = true;
-			vScrollBar1.Visible = true;
+			RefitScrollBars(pointOfCenter);
 
 			// Only the item whose name carries the rate is checked; a rate such as 90 checks none.
 			toolStripSplitButtonCanvasRate.Text = _canvasRateOverLook + "%";

@@ -27,11 +27,7 @@ namespace SoulLinkMap
 			get
 			{
 				PointOnGraphicsList list = new PointOnGraphicsList();
-				foreach (PointOnGraphics p in this)
-				{
-					if (p.Selected)
-						list.Add(p);
-				}
+				list.AddRange(this.FindAll(p => p.Selected));
 				return list;
 			}
 		}
@@ -41,19 +37,7 @@ namespace SoulLinkMap
 		/// </summary>
 		public Rectangle RectangleBeDrawnOn
 		{
-			get
-			{
-				Rectangle rect = new Rectangle();
-				if (this.Count > 0)
-				{
-					rect = this[0].BoundsBeDrawnOn;
-					for (int i = 1; i < this.Count; i++)
-					{
-						rect = GraphicsUtil.GetBounds(rect, this[i].BoundsBeDrawnOn);
-					}
-				}
-				return rect;
-			}
+			get { return GraphicsUtil.GetBounds(this.ConvertAll(p => p.BoundsBeDrawnOn).ToArray()); }
 		}
 		#endregion
 
