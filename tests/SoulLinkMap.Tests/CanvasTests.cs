@@ -2,6 +2,7 @@ using System.Drawing;
 using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
+using static SoulLinkMap.Tests.FormHelpers;
 
 namespace SoulLinkMap.Tests
 {
@@ -11,16 +12,8 @@ namespace SoulLinkMap.Tests
 		/// <summary>Opens the owner window, which opens the first canvas on a new root.</summary>
 		static GraphicsNormalView Open(out IIncludeChildGraphics root)
 		{
-			BusinessCommonResource.Setting = new BusinessSettings();
-			BusinessCommonResource.Setting.ConfirmOnClose = false;
-			BusinessCommonResource.Setting.ConfirmDelete = false;
-			BusinessCommonResource.ShortcutKeySettings = new BusinessShortcutKeySettings();
-			BusinessCommonResource.CopyGraphicsList = new CopyGraphicsList();
-			BusinessCommonResource.KeywordResultList = new GraphicsBaseList();
-			BusinessCommonResource.RootNode = root = GraphicsOwnerWindow.CreateRootNode();
-			BusinessCommonResource.OwnerWindow = new GraphicsOwnerWindow();
-			BusinessCommonResource.OwnerWindow.Show();
-			return (GraphicsNormalView)BusinessCommonResource.OwnerWindow.MdiChildren[0];
+			root = NewProgram();
+			return ShowProgram(root);
 		}
 
 		static GraphicsNormalView OpenSecond(IIncludeChildGraphics node, bool send, bool receive)

@@ -5,38 +5,17 @@ using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
+using static SoulLinkMap.Tests.FormHelpers;
 
 namespace SoulLinkMap.Tests
 {
 	public class DialogTests
 	{
-		static T Find<T>(Form form, string name) where T : Control
-		{
-			return (T)form.Controls.Find(name, true)[0];
-		}
-
-		/// <summary>Answers the next modal dialog of type T from inside its own message loop.</summary>
-		static void Answer<T>(Action<T> answer) where T : Form
-		{
-			EventHandler idle = null;
-			idle = delegate
-			{
-				T dialog = Application.OpenForms.OfType<T>().FirstOrDefault(form => form.Visible);
-				if (dialog == null) return;
-				Application.Idle -= idle;
-				answer(dialog);
-			};
-			Application.Idle += idle;
-		}
-
 		/// <summary>Starts the program on this root; its owner window opens the first canvas.</summary>
 		static GraphicsNormalView OpenCanvas(BusinessFilerRectangle root)
 		{
-			Program.CreateCommonResource();
-			BusinessCommonResource.Setting.ConfirmOnClose = false;
-			BusinessCommonResource.RootNode = root;
-			BusinessCommonResource.OwnerWindow.Show();
-			return (GraphicsNormalView)BusinessCommonResource.OwnerWindow.ActiveMdiChild;
+			NewProgram();
+			return ShowProgram(root);
 		}
 
 		static void DropOn(GraphicsNormalView canvas, DataObject data)

@@ -4,6 +4,7 @@ using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
+using static SoulLinkMap.Tests.FormHelpers;
 
 namespace SoulLinkMap.Tests
 {
@@ -12,44 +13,18 @@ namespace SoulLinkMap.Tests
 	{
 		static IIncludeChildGraphics NewRoot()
 		{
-			BusinessCommonResource.Setting = new BusinessSettings();
-			BusinessCommonResource.Setting.ConfirmOnClose = false;
-			BusinessCommonResource.ShortcutKeySettings = new BusinessShortcutKeySettings();
-			BusinessCommonResource.CopyGraphicsList = new CopyGraphicsList();
-			BusinessCommonResource.KeywordResultList = new GraphicsBaseList();
-			return BusinessCommonResource.RootNode = GraphicsOwnerWindow.CreateRootNode();
+			return NewProgram();
 		}
 
 		/// <summary>Opens the owner window, whose first canvas shows the root with the shapes already on it.</summary>
 		static GraphicsNormalView Open()
 		{
-			BusinessCommonResource.OwnerWindow = new GraphicsOwnerWindow();
-			BusinessCommonResource.OwnerWindow.Show();
-			return (GraphicsNormalView)BusinessCommonResource.OwnerWindow.MdiChildren[0];
+			return ShowProgram(BusinessCommonResource.RootNode);
 		}
 
 		static BusinessFilerRectangle Box(IIncludeChildGraphics parent, string id, int x)
 		{
 			return new BusinessFilerRectangle(parent, new Point(x, 10), 40, 40) { ID = id };
-		}
-
-		/// <summary>Answers the next modal dialog of type T from inside its own message loop.</summary>
-		static void Answer<T>(Action<T> answer) where T : Form
-		{
-			EventHandler idle = null;
-			idle = delegate
-			{
-				T dialog = Application.OpenForms.OfType<T>().FirstOrDefault(form => form.Visible);
-				if (dialog == null) return;
-				Application.Idle -= idle;
-				answer(dialog);
-			};
-			Application.Idle += idle;
-		}
-
-		static T Find<T>(Form form, string name) where T : Control
-		{
-			return (T)form.Controls.Find(name, true)[0];
 		}
 
 		/// <summary>Makes the candidate with this ID the current row, then presses the button.</summary>

@@ -2,6 +2,7 @@ using System.Drawing;
 using System.IO;
 using System.Linq;
 using Xunit;
+using static SoulLinkMap.Tests.FormHelpers;
 
 namespace SoulLinkMap.Tests
 {
@@ -9,9 +10,7 @@ namespace SoulLinkMap.Tests
 	{
 		static GraphicsOwnerWindow Start()
 		{
-			Program.CreateCommonResource();
-			BusinessCommonResource.Setting.ConfirmOnClose = false;
-			BusinessCommonResource.OwnerWindow.Show();
+			ShowProgram(NewProgram());
 			return BusinessCommonResource.OwnerWindow;
 		}
 

@@ -2,24 +2,16 @@ using System.Drawing;
 using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
+using static SoulLinkMap.Tests.FormHelpers;
 
 namespace SoulLinkMap.Tests
 {
 	public class ToolWindowTests
 	{
-		static T Find<T>(Form form, string name) where T : Control
-		{
-			return (T)form.Controls.Find(name, true)[0];
-		}
-
 		/// <summary>Starts the owner window on a new map; it opens one canvas on the root node.</summary>
 		static GraphicsNormalView OpenCanvas()
 		{
-			BusinessCommonResource.Setting = new BusinessSettings() { ConfirmOnClose = false };
-			BusinessCommonResource.RootNode = GraphicsOwnerWindow.CreateRootNode();
-			BusinessCommonResource.OwnerWindow = new GraphicsOwnerWindow();
-			BusinessCommonResource.OwnerWindow.Show();
-			return (GraphicsNormalView)BusinessCommonResource.OwnerWindow.ActiveMdiChild;
+			return ShowProgram(NewProgram());
 		}
 
 		[Fact]
