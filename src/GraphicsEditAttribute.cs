@@ -313,6 +313,8 @@ namespace SoulLinkMap
             this.Commit();
 
             SoulLinkMap.GraphicsAttribute newItem = (SoulLinkMap.GraphicsAttribute)this.attributesBindingSource.AddNew();
+            // Makes the new item current so the editors act on it, as the insert does.
+            this.attributesBindingSource.Position = this.attributesBindingSource.IndexOf(newItem);
             this.valueTextBox.Focus();
             _isEditRow = true;
         }

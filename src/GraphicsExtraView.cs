@@ -1327,13 +1327,14 @@ namespace SoulLinkMap {
 						}
 					}
 
+					// Cleared before the drag: Mono delivers mouse moves during DoDragDrop, and a
+					// move seen with the start point still set would start a second drag over the first.
+					_ddeDragStartPoint = Point.Empty;
 					if (dropList.Count > 0) {
 						// Link is the only effect pctExtra_DragEnter accepts, so the items can
 						// also be dropped back onto this view.
 						DoDragDrop(dropList, DragDropEffects.Link);
 					}
-					// Cleared so that no second drag starts before the next mouse down.
-					_ddeDragStartPoint = Point.Empty;
 					return;
 				} else {
 					// ドラッグ開始範囲内ならば何もしない

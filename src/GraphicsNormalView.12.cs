@@ -439,6 +439,10 @@ namespace SoulLinkMap
 			textBox.Location = new Point(X, Y);
 			pctScreen.Controls.Add(textBox);
 			textBox.Focus();
+			// The shape's own handlers close the box on Enter or Esc; the canvas then takes the keys again.
+			EventHandler refocus = delegate { pctScreen.Focus(); };
+			((CustomEditTextBox)textBox).OnKeyDownEnter += refocus;
+			((CustomEditTextBox)textBox).OnKeyDownEscape += refocus;
 		}
 
 		/// <summary>

@@ -403,15 +403,15 @@ namespace SoulLinkMap
 					}
 				}
 
+				// Cleared before the drag: Mono delivers mouse moves during DoDragDrop, and a move
+				// seen with the start point still set would start a second drag over the first.
+				_ddeDragStartPoint = Point.Empty;
+
 				// 親ノードにリンク情報を登録するためのドロップ情報
 				if (list.Count > 0)
 				{
-					// DoDragDrop runs a modal loop. The start point is cleared after it returns,
-					// so the drag fires only once.
 					this.DoDragDrop(list, DragDropEffects.Link);
 				}
-
-				_ddeDragStartPoint = Point.Empty;
 
 				return;
 			}

@@ -36,6 +36,7 @@ namespace SoulLinkMap
 
 		private void GraphicsOwnerWindow_Load(object sender, EventArgs e)
 		{
+			toolStripMainMenuItemDisplayGrid.Checked = BusinessCommonResource.Setting.DisplayGrid;
 			OpenNewView(BusinessCommonResource.RootNode);
 			RefreshTitle();
 		}
@@ -357,6 +358,7 @@ namespace SoulLinkMap
 		#region 表示
 		private void toolStripMainMenuItemDisplayGrid_Click(object sender, EventArgs e)
 		{
+			BusinessCommonResource.Setting.DisplayGrid = toolStripMainMenuItemDisplayGrid.Checked;
 			foreach (Form child in MdiChildren) child.Invalidate(true);
 		}
 		/// <summary>マップ全体のアイテムのZオーダー表示を切り替える</summary>

@@ -1,3 +1,4 @@
+using System;
 using System.Drawing;
 using System.Reflection;
 using System.Windows.Forms;
@@ -56,6 +57,26 @@ namespace SoulLinkMap.Tests
 				Assert.True(created.Selected);
 				// the shape's ID editor reached the canvas through the hooked OnEditId event
 				Assert.Contains(canvas.Controls.Find("idTextBox", true), c => c is TextBox);
+			}
+			finally { Close(); }
+		}
+
+		[Fact]
+		public void EnterInTheIdEditorClosesItAndGivesTheKeysBackToTheCanvas()
+		{
+			GraphicsNormalView canvas = Open(out IIncludeChildGraphics root);
+			try
+			{
+				Press(canvas, Keys.Control | Keys.U);
+				var editor = (TextBox)canvas.Controls.Find("idTextBox", true)[0];
+				editor.Text = "a";
+				Message enter = Message.Create(editor.Handle, 0x100, (IntPtr)Keys.Return, IntPtr.Zero);
+				typeof(TextBox).GetMethod("ProcessCmdKey", BindingFlags.Instance | BindingFlags.NonPublic)
+					.Invoke(editor, new object[] { enter, Keys.Return });
+
+				Assert.True(editor.IsDisposed);
+				Assert.Equal("a", root.ChildItems[0].ID);
+				Assert.True(canvas.Controls.Find("pctScreen", true)[0].Focused);
 			}
 			finally { Close(); }
 		}

@@ -103,6 +103,29 @@ namespace SoulLinkMap.Tests
 		}
 
 		[Fact]
+		public void EachAddedAttributeRowTakesItsOwnName()
+		{
+			var root = new BusinessFilerRectangle(Point.Empty, 1000, 1000);
+			var box = Box(root, "box", 10, 10);
+			OpenCanvas(root);
+			Answer<GraphicsEditAttribute>(dialog =>
+			{
+				TextBox name = Find<TextBox>(dialog, "valueTextBox");
+				dialog.btnAddRow.PerformClick();
+				name.Text = "attrOne";
+				dialog.btnAddRow.PerformClick();
+				name.Text = "attrTwo";
+				dialog.btnClose.PerformClick();
+			});
+			box.OnMouseDown(new MouseEventArgs(MouseButtons.Right, 1, 30, 30, 0));
+			box.ContextMenu.Items["OnEditAttribute"].PerformClick();
+			box.ContextMenu.Close();
+
+			Assert.Equal(new[] { "attrOne", "attrTwo" }, box.Attributes.Select(a => a.Value));
+			BusinessCommonResource.OwnerWindow.Close();
+		}
+
+		[Fact]
 		public void ShapeDroppedOnEmptyCanvasIsMovedWhenMoveIsChosen()
 		{
 			var root = new BusinessFilerRectangle(Point.Empty, 1000, 1000);

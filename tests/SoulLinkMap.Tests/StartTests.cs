@@ -1,6 +1,7 @@
 using System.Drawing;
 using System.IO;
 using System.Linq;
+using System.Windows.Forms;
 using Xunit;
 using static SoulLinkMap.Tests.FormHelpers;
 
@@ -24,6 +25,26 @@ namespace SoulLinkMap.Tests
 				Assert.NotNull(BusinessCommonResource.ExecSettings);
 				GraphicsNormalView canvas = Assert.IsType<GraphicsNormalView>(Assert.Single(owner.MdiChildren));
 				Assert.Same(BusinessCommonResource.RootNode, canvas.CurrentNode);
+			}
+			finally
+			{
+				owner.Close();
+			}
+		}
+
+		[Fact]
+		public void TheGridMenuStartsFromTheKeptSettingAndWritesItBack()
+		{
+			IIncludeChildGraphics root = NewProgram();
+			BusinessCommonResource.Setting.DisplayGrid = true;
+			ShowProgram(root);
+			GraphicsOwnerWindow owner = BusinessCommonResource.OwnerWindow;
+			try
+			{
+				Assert.True(owner.IsDisplayGrid);
+				var view = (ToolStripMenuItem)owner.MainMenuStrip.Items["toolStripMainMenuItemView"];
+				view.DropDownItems["toolStripMainMenuItemDisplayGrid"].PerformClick();
+				Assert.False(BusinessCommonResource.Setting.DisplayGrid);
 			}
 			finally
 			{
