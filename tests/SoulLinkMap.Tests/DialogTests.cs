@@ -1,4 +1,5 @@
 using System;
+using System.Diagnostics;
 using System.Drawing;
 using System.IO;
 using System.Linq;
@@ -143,6 +144,67 @@ namespace SoulLinkMap.Tests
 
 			Assert.Contains(item, root.ChildItems);
 			Assert.DoesNotContain(item, folder.ChildItems);
+			BusinessCommonResource.OwnerWindow.Close();
+		}
+
+		/// <summary>Drags with the real pointer on the display, so that Mono's drag loop sees the moves around the release.</summary>
+		static void Drag(Control fromControl, Point from, Control toControl, Point to, bool shift)
+		{
+			Application.DoEvents();
+			from = fromControl.PointToScreen(from);
+			to = toControl.PointToScreen(to);
+			string moves = string.Join(" ", Enumerable.Range(1, 10).Select(i =>
+				$"mousemove {from.X + (to.X - from.X) * i / 10} {from.Y + (to.Y - from.Y) * i / 10} sleep 0.05"));
+			string press = shift ? "keydown shift mousedown 1" : "mousedown 1", release = shift ? "mouseup 1 keyup shift" : "mouseup 1";
+			// the last Esc ends a drag left open, so that a lost drop fails the test instead of waiting
+			Process drag = Process.Start(new ProcessStartInfo("xdotool",
+				$"mousemove {from.X} {from.Y} {press} sleep 0.2 {moves} sleep 0.2 {release} sleep 0.5 key Escape") { UseShellExecute = false });
+			while (!drag.HasExited) Application.DoEvents();
+		}
+
+		[Fact]
+		public void ShapeShiftDraggedOntoAnotherIsMovedIntoItWhenMoveIsChosen()
+		{
+			var root = new BusinessFilerRectangle(Point.Empty, 1000, 1000);
+			var a = Box(root, "a", 20, 20);
+			var b = Box(root, "b", 200, 150);
+			a.Selected = true;
+			GraphicsNormalView canvas = OpenCanvas(root);
+			Answer<ExtraListTargetExistDragDropSettings>(dialog =>
+			{
+				Find<RadioButton>(dialog, "rdoMove").Checked = true;
+				Find<Button>(dialog, "btnOK").PerformClick();
+			});
+			Control screen = canvas.Controls.Find("pctScreen", true)[0];
+			Drag(screen, new Point(40, 40), screen, new Point(220, 170), true);
+
+			Assert.Contains(a, b.ChildItems);
+			Assert.DoesNotContain(a, root.ChildItems);
+			BusinessCommonResource.OwnerWindow.Close();
+		}
+
+		[Fact]
+		public void ExtraListItemDraggedOntoEmptyCanvasIsPasted()
+		{
+			var root = new BusinessFilerRectangle(Point.Empty, 1000, 1000);
+			var a = Box(root, "a", 20, 20);
+			GraphicsNormalView canvas = OpenCanvas(root);
+			BusinessCommonResource.CopyGraphicsList.Add(new CopyGraphics(a, root));
+			GraphicsExtraView extra = BusinessController.Controller.OpenExtraView();
+			var listed = (IIncludeChildGraphics)typeof(GraphicsExtraView).GetField("_extraNode", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(extra);
+			IGraphicsBase entry = listed.ChildItems[0];
+			entry.Selected = true;
+			Answer<ExtraListTargetEmptyDragDropSettings>(dialog =>
+			{
+				Find<RadioButton>(dialog, "rdoPaste").Checked = true;
+				Find<Button>(dialog, "btnOK").PerformClick();
+			});
+			Drag(extra.Controls.Find("pctExtra", true)[0], new Point(entry.Bounds.X + 20, entry.Bounds.Y + 20),
+				canvas.Controls.Find("pctScreen", true)[0], new Point(500, 100), false);
+
+			Assert.Equal(2, root.ChildItems.Count);
+			Assert.Same(a.Soul, root.ChildItems[1].Soul);
+			GraphicsExtraView.CloseView();
 			BusinessCommonResource.OwnerWindow.Close();
 		}
 

@@ -29,18 +29,18 @@ namespace SoulLinkMap.Tests
 			return (T)form.Controls.Find(name, true)[0];
 		}
 
-		/// <summary>Answers the next modal dialog of type T from inside its own message loop.</summary>
+		/// <summary>Answers the next modal dialog of type T from inside its own message loop (a timer: Mono raises no Idle in a loop nested in DoEvents).</summary>
 		public static void Answer<T>(Action<T> answer) where T : Form
 		{
-			EventHandler idle = null;
-			idle = delegate
+			var timer = new Timer { Interval = 50 };
+			timer.Tick += delegate
 			{
 				T dialog = Application.OpenForms.OfType<T>().FirstOrDefault(form => form.Visible);
 				if (dialog == null) return;
-				Application.Idle -= idle;
+				timer.Dispose();
 				answer(dialog);
 			};
-			Application.Idle += idle;
+			timer.Start();
 		}
 	}
 }

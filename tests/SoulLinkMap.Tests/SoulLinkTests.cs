@@ -141,7 +141,7 @@ namespace SoulLinkMap.Tests
 
 				Assert.True(a.Soul.SoulMateList.Exists(x.Soul));
 			}
-			finally { BusinessCommonResource.OwnerWindow.Close(); }
+			finally { GraphicsExtraView.CloseView(); BusinessCommonResource.OwnerWindow.Close(); }
 		}
 	}
 }
