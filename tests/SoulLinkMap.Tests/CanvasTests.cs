@@ -168,16 +168,6 @@ namespace SoulLinkMap.Tests
 			finally { Close(); }
 		}
 
-		/// <summary>Right-clicks a shape and clicks the named item of its own menu (under the named submenu if given).</summary>
-		static void ShapeMenu(GraphicsRectangle shape, string name, string sub = null)
-		{
-			Point p = shape.CenterOfGravity.XY;
-			shape.OnMouseDown(new MouseEventArgs(MouseButtons.Right, 1, p.X, p.Y, 0));
-			ToolStripItem item = sub == null ? shape.ContextMenu.Items[name] : ((ToolStripMenuItem)shape.ContextMenu.Items[sub]).DropDownItems[name];
-			item.PerformClick();
-			shape.ContextMenu.Close();
-		}
-
 		[Fact]
 		public void TheShapeMenuOrderMovesAShapeAmongItsSiblings()
 		{

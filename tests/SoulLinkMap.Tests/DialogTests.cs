@@ -69,9 +69,7 @@ namespace SoulLinkMap.Tests
 				row.Cells["colDisplayName"].Value = "新しい名前";
 				Find<Button>(dialog, "btnOK").PerformClick();
 			});
-			shape.OnMouseDown(new MouseEventArgs(MouseButtons.Right, 1, 20, 20, 0));
-			shape.ContextMenu.Items["OnEditLinkToList"].PerformClick();
-			shape.ContextMenu.Close();
+			ShapeMenu(shape, "OnEditLinkToList");
 
 			Assert.Same(link, Assert.Single(shape.LinkedItems));
 			Assert.Equal(newFile, link.TargetPath);
@@ -118,9 +116,7 @@ namespace SoulLinkMap.Tests
 				name.Text = "attrTwo";
 				dialog.btnClose.PerformClick();
 			});
-			box.OnMouseDown(new MouseEventArgs(MouseButtons.Right, 1, 30, 30, 0));
-			box.ContextMenu.Items["OnEditAttribute"].PerformClick();
-			box.ContextMenu.Close();
+			ShapeMenu(box, "OnEditAttribute");
 
 			Assert.Equal(new[] { "attrOne", "attrTwo" }, box.Attributes.Select(a => a.Value));
 			BusinessCommonResource.OwnerWindow.Close();
@@ -191,7 +187,7 @@ namespace SoulLinkMap.Tests
 			GraphicsNormalView canvas = OpenCanvas(root);
 			BusinessCommonResource.CopyGraphicsList.Add(new CopyGraphics(a, root));
 			GraphicsExtraView extra = BusinessController.Controller.OpenExtraView();
-			var listed = (IIncludeChildGraphics)typeof(GraphicsExtraView).GetField("_extraNode", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(extra);
+			var listed = ExtraListNode(extra);
 			IGraphicsBase entry = listed.ChildItems[0];
 			entry.Selected = true;
 			Answer<ExtraListTargetEmptyDragDropSettings>(dialog =>

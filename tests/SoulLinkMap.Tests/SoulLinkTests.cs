@@ -133,7 +133,7 @@ namespace SoulLinkMap.Tests
 				Open();
 				BusinessCommonResource.CopyGraphicsList.Add(new CopyGraphics(a, root));
 				GraphicsExtraView extra = BusinessController.Controller.OpenExtraView();
-				var listed = (IIncludeChildGraphics)typeof(GraphicsExtraView).GetField("_extraNode", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(extra);
+				var listed = ExtraListNode(extra);
 
 				AnswerSearch("fruit", dialog => Choose(dialog, "fruit-x", "btnSelect"));
 				// 「SoulMateを追加する」 on a's entry in the copy list
