@@ -58,10 +58,10 @@ namespace SoulLinkMap
 				{
 					if (IsClipboardFormatAvailable(CF_ENHMETAFILE) != 0)
 					{
-						IntPtr hEmf = GetClipboardData(CF_ENHMETAFILE);
+						IntPtr hEmf = CopyEnhMetaFile(GetClipboardData(CF_ENHMETAFILE), new IntPtr(0));
 
-						// The Metafile takes ownership of the clipboard's handle because deleteEmf
-						// is true.
+						// The Metafile takes ownership of this private copy because deleteEmf
+						// is true; the clipboard's own handle is left untouched.
 						mf = new Metafile(hEmf, true);
 					}
 				}
@@ -107,9 +107,9 @@ namespace SoulLinkMap
 							// SetClipboardData returns the handle it accepted, so a match means
 							// the clipboard now owns the copy.
 							bResult = hRes.Equals(hEmfClip);
-
-							CloseClipboard();
 						}
+
+						CloseClipboard();
 					}
 				}
 
