@@ -738,7 +738,7 @@ namespace SoulLinkMap
             }
             set
             {
-                if (!(value.Equals(_image)))
+                if (!Equals(value, _image))
                 {
                     _image = value;
                     this.Refresh();
