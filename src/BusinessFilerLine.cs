@@ -673,7 +673,12 @@ namespace SoulLinkMap
         /// <summary>
         /// コンストラクタ
         /// </summary>
-        public BusinessFilerLine() : base() { }
+        public BusinessFilerLine() : base()
+        {
+            _linkToList = new LinkToList();
+            _displayLinkedItems = true;
+            _displayLongDirectoryName = true;
+        }
 
         #endregion
 
