@@ -947,8 +947,8 @@ namespace SoulLinkMap
         {
             set
             {
-                // Assigning null throws here, because Equals is called on value.
-                if( ! value.Equals( _image ) )
+                // Equality is tested with the static Equals, so null may be assigned.
+                if( ! object.Equals( value , _image ) )
                 {
                     _image = value;
 
