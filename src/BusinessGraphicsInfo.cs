@@ -438,7 +438,7 @@ namespace SoulLinkMap
             {
                 // A cached parent that is no longer among the body's parents is dropped. Its ID is
                 // then not shown.
-                if (!hasChild.ParentItems.Contains(this._parentNode as IGraphicsBase))
+                if (hasChild != null && !hasChild.ParentItems.Contains(this._parentNode as IGraphicsBase))
                 {
                     this._parentNode = null;
                 }
