@@ -619,7 +619,8 @@ namespace SoulLinkMap
                             notTargetRectangle.Height = notTargetRectangle.Height + 60;
                             break;
                     }
-                    if (GraphicsUtil.InRectangle(new Point(noteX, noteY), notTargetRectangle))
+                    Point notePoint = (direction == DrawDirection.Top || direction == DrawDirection.Bottom) ? new Point(noteY, noteX) : new Point(noteX, noteY);
+                    if (GraphicsUtil.InRectangle(notePoint, notTargetRectangle))
                     {
                         switch (direction)
                         {
