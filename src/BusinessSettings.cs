@@ -718,6 +718,18 @@ namespace SoulLinkMap
 			target._wikipediaCategoryColor=this._wikipediaCategoryColor;
 			target._wikipediaItemColor=this._wikipediaItemColor;
 			target._wikipediaOuterLinkColor=this._wikipediaOuterLinkColor;
+			target._soulCountForeColor=this._soulCountForeColor;
+			target._soulCountBackColor=this._soulCountBackColor;
+			target._soulMateCountForeColor=this._soulMateCountForeColor;
+			target._soulMateCountBackColor=this._soulMateCountBackColor;
+			target._parentCountForeColor=this._parentCountForeColor;
+			target._parentCountBackColor=this._parentCountBackColor;
+			target._childCountForeColor=this._childCountForeColor;
+			target._childCountBackColor=this._childCountBackColor;
+			target._grandfatherForeColor=this._grandfatherForeColor;
+			target._grandfatherBackColor=this._grandfatherBackColor;
+			target._zOrderForeColor=this._zOrderForeColor;
+			target._zOrderBackColor=this._zOrderBackColor;
 
 			foreach(ViewSettings vs1 in this._simpleDisplayViewSettingsList)
 			{
@@ -900,6 +912,22 @@ namespace SoulLinkMap
 				}
 			}
 			catch(Exception){}
+			try
+			{
+				_soulCountForeColor=(Color)info.GetValue("_soulCountForeColor",typeof(Color));
+				_soulCountBackColor=(Color)info.GetValue("_soulCountBackColor",typeof(Color));
+				_soulMateCountForeColor=(Color)info.GetValue("_soulMateCountForeColor",typeof(Color));
+				_soulMateCountBackColor=(Color)info.GetValue("_soulMateCountBackColor",typeof(Color));
+				_parentCountForeColor=(Color)info.GetValue("_parentCountForeColor",typeof(Color));
+				_parentCountBackColor=(Color)info.GetValue("_parentCountBackColor",typeof(Color));
+				_childCountForeColor=(Color)info.GetValue("_childCountForeColor",typeof(Color));
+				_childCountBackColor=(Color)info.GetValue("_childCountBackColor",typeof(Color));
+				_grandfatherForeColor=(Color)info.GetValue("_grandfatherForeColor",typeof(Color));
+				_grandfatherBackColor=(Color)info.GetValue("_grandfatherBackColor",typeof(Color));
+				_zOrderForeColor=(Color)info.GetValue("_zOrderForeColor",typeof(Color));
+				_zOrderBackColor=(Color)info.GetValue("_zOrderBackColor",typeof(Color));
+			}
+			catch(Exception){}
 		}
 
 		[System.Security.Permissions.SecurityPermission(System.Security.Permissions.SecurityAction.Demand, Flags=System.Security.Permissions.SecurityPermissionFlag.SerializationFormatter)]
@@ -975,6 +1003,18 @@ namespace SoulLinkMap
 			info.AddValue("_wikipediaOuterLinkColor",this._wikipediaOuterLinkColor);
 			info.AddValue("_simpleDisplayViewSettingsList",this._simpleDisplayViewSettingsList);
 			info.AddValue("_nodeAnalyzerNestChar",this._nodeAnalyzerNestChar);
+			info.AddValue("_soulCountForeColor",this._soulCountForeColor);
+			info.AddValue("_soulCountBackColor",this._soulCountBackColor);
+			info.AddValue("_soulMateCountForeColor",this._soulMateCountForeColor);
+			info.AddValue("_soulMateCountBackColor",this._soulMateCountBackColor);
+			info.AddValue("_parentCountForeColor",this._parentCountForeColor);
+			info.AddValue("_parentCountBackColor",this._parentCountBackColor);
+			info.AddValue("_childCountForeColor",this._childCountForeColor);
+			info.AddValue("_childCountBackColor",this._childCountBackColor);
+			info.AddValue("_grandfatherForeColor",this._grandfatherForeColor);
+			info.AddValue("_grandfatherBackColor",this._grandfatherBackColor);
+			info.AddValue("_zOrderForeColor",this._zOrderForeColor);
+			info.AddValue("_zOrderBackColor",this._zOrderBackColor);
 		}
 	}
 }
