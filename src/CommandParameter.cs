@@ -101,8 +101,10 @@ namespace SoulLinkMap
             }
             work = work.Replace("%D", directory);
             work = work.Replace("%d", directory);
-            work = work.Replace("%N", System.IO.Path.GetFileName(targetPath));
-            work = work.Replace("%n", System.IO.Path.GetFileName(targetPath));
+            work = work.Replace("%F", System.IO.Path.GetFileName(targetPath));
+            work = work.Replace("%f", System.IO.Path.GetFileName(targetPath));
+            work = work.Replace("%N", System.IO.Path.GetFileNameWithoutExtension(targetPath));
+            work = work.Replace("%n", System.IO.Path.GetFileNameWithoutExtension(targetPath));
             work = work.Replace("%E", System.IO.Path.GetExtension(targetPath));
             work = work.Replace("%e", System.IO.Path.GetExtension(targetPath));
             work = work.Replace("%A", System.IO.Path.GetFileNameWithoutExtension(targetPath));

@@ -13,7 +13,7 @@ namespace SoulLinkMap.Tests
 			string path = Path.Combine(Path.GetTempPath(), "dir", "memo.txt");
 			string dir = Path.GetDirectoryName(path);
 			var parameter = new CommandParameter("arg", "%P|%N|%E|%A|%B|%-D");
-			Assert.Equal(path + "|memo.txt|.txt|memo|" + dir + @"\memo|" + dir, parameter.Argument(path));
+			Assert.Equal(path + "|memo|.txt|memo|" + dir + @"\memo|" + dir, parameter.Argument(path));
 		}
 
 		[Fact]
