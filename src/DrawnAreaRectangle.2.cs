@@ -308,9 +308,17 @@ namespace SoulLinkMap
       // 追加された図が現在の所配置されているエリアよりも大きくなった場合の、下端エリアを追加する処理
       for (int x = 0; x < rW; x += areaSize.Width)
       {
-        // Extends the existing columns downwards from the current bottom edge up to the added
-        // shape's bottom.
-        for (int y = rH; y < addBound.Bottom; y += areaSize.Height)
+        int colBottom = 0;
+        foreach (var col in this)
+        {
+          if (col.BeDrawnOnBounds.X == x && col.BeDrawnOnBounds.Bottom > colBottom)
+          {
+            colBottom = col.BeDrawnOnBounds.Bottom;
+          }
+        }
+        // Extends the existing columns downwards from each column's current bottom edge up to the
+        // added shape's bottom.
+        for (int y = colBottom; y < addBound.Bottom; y += areaSize.Height)
         {
           var area = new DrawnAreaRectangle<int>(idx++, new Rectangle(new Point(x, y), areaSize));
           this.Add(area);
