@@ -73,7 +73,7 @@ namespace SoulLinkMap
                 if (targetPath.StartsWith("http://", StringComparison.OrdinalIgnoreCase) ||
                     targetPath.StartsWith("ftp://", StringComparison.OrdinalIgnoreCase) ||
                     targetPath.StartsWith("file://", StringComparison.OrdinalIgnoreCase) ||
-                    targetPath.StartsWith("mailto://", StringComparison.OrdinalIgnoreCase))
+                    targetPath.StartsWith("mailto:", StringComparison.OrdinalIgnoreCase))
                 {
                     try { Process.Start(targetPath); }
                     catch (Exception)
