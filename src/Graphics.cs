@@ -466,7 +466,8 @@ namespace SoulLinkMap
                             break;
                     }
                     
-                    if(GraphicsUtil.InRectangle(new Point(initX, putY), possiblePrearea)){
+                    Point startPoint = (direction == DrawDirection.Top || direction == DrawDirection.Bottom) ? new Point(putY, initX) : new Point(initX, putY);
+                    if(GraphicsUtil.InRectangle(startPoint, possiblePrearea)){
                         switch(direction){
                         case DrawDirection.Left:
                             initX = bkItem.Bounds.Left - 25;
