@@ -690,7 +690,7 @@ namespace SoulLinkMap
                             if (pi != null)
                             {
                                 string memo = (string)pi.GetValue(child, null);
-                                if (memo.ToUpper().Contains(keyword.ToUpper()))
+                                if (!String.IsNullOrEmpty(memo) && memo.ToUpper().Contains(keyword.ToUpper()))
                                 {
                                     existSeach = true;
                                     items.Add(child);
