@@ -219,8 +219,8 @@ namespace SoulLinkMap
       GraphicsConnect hit = Find(idx);
       if (hit != null)
       {
-        // The old point's selection is cleared only when both the shape and the point change.
-        if (!hit.Graphics.Equals(graphics) && !hit.Point.Equals(point))
+        // The old point's selection is cleared when the shape or the point changes.
+        if (!hit.Graphics.Equals(graphics) || !hit.Point.Equals(point))
         {
           hit.Point.Selected = false;
         }
