@@ -409,6 +409,11 @@ namespace SoulLinkMap
 
         private void attributesDataGridView_CellFormatting(object sender, System.Windows.Forms.DataGridViewCellFormattingEventArgs e)
         {
+            if (e.RowIndex < 0 || e.ColumnIndex < 0)
+            {
+                return;
+            }
+
             DataGridViewCell targetCell = attributesDataGridView.Rows[e.RowIndex].Cells[e.ColumnIndex];
 
             if (targetCell.OwningColumn.Name.Equals("AttributeValue"))
