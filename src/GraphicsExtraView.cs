@@ -906,10 +906,14 @@ namespace SoulLinkMap {
 			// 現在表示するリスト
 			GraphicsExtraListType listType = (GraphicsExtraListType)this.cmbExtraListType.SelectedValue;
 
+			// ソウルで集約して表示しているかどうか
+			bool isGroupBySoul = this.toolStripExtraMenuItemIsGroupBySoul.Checked;
+
 			// 依存するリストを除外する
 			switch (listType) {
-				// The copy and search cases match on Equals against the underlying shape. The
-				// bookmark case clears the shape's mark and rebuilds the list from the marks.
+				// The copy and search cases match on Equals against the underlying shape; grouped
+				// search entries match on its soul. The bookmark case clears the shape's mark and
+				// rebuilds the list from the marks.
 				case GraphicsExtraListType.CopyGraphicsList:
 					// コピーリスト対象から除外する
 					BusinessCommonResource.CopyGraphicsList.RemoveAll(
@@ -932,6 +936,8 @@ namespace SoulLinkMap {
 					BusinessCommonResource.KeywordResultList.RemoveAll(
 						delegate(IGraphicsBase target) {
 							return
+								isGroupBySoul ?
+								target.Soul.Equals(info.BaseGraphics.Soul) :
 								target.Equals(info.BaseGraphics);
 						}
 					);
