@@ -1189,7 +1189,12 @@ namespace  SoulLinkMap
             if (_compositionPoints.Count > 2)
             {
                 // A polyline keeps at least two points, and only the last one is ever removed.
-                _compositionPoints.RemoveAt(_compositionPoints.Count - 1);
+                int lastIdx = _compositionPoints.Count - 1;
+                if (_connectList.Find(lastIdx) != null)
+                {
+                    this.DisConnect(lastIdx);
+                }
+                _compositionPoints.RemoveAt(lastIdx);
             }
 
             this.Refresh();

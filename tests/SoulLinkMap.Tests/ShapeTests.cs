@@ -52,6 +52,20 @@ namespace SoulLinkMap.Tests
 		}
 
 		[Fact]
+		public void RemovingAConnectedLastPointLetsTheLineBeDraggedAway()
+		{
+			var to = new BusinessFilerRectangle(new Point(300, 0), 100, 50);
+			var line = new BusinessFilerLine(new[] { new Point(0, 0), new Point(100, 0) });
+			Click(line, "OnPointInc_Click");
+			((IConnectableGraphics)line).DoConnect(2, to, to.CenterOfGravity);
+			Click(line, "OnPointDec_Click");
+			line.Selected = true;
+			line.StartDragging(new Point(0, 0));
+			line.OnMouseMove(new MouseEventArgs(MouseButtons.Left, 0, 80, 0, 0));
+			Assert.Equal(new[] { new Point(80, 0), new Point(180, 0) }, line.PointOnGraphicsList.Points);
+		}
+
+		[Fact]
 		public void SelectionBoundsAndLiningUpToThem()
 		{
 			var a = new BusinessFilerRectangle(new Point(10, 10), 50, 20) { Selected = true };
