@@ -296,12 +296,13 @@ namespace SoulLinkMap
             NodeHistory _tmpCurrenHistory = this[this.CurrentPos];
 
             // Entries are kept if they hold the root node or a node in the alive list, and all
-            // others are removed. This calls NodeValue.Equals, so every entry must have a non-null
-            // node at this point.
+            // others are removed. Entries whose node is null are left in place, as navigation
+            // skips them.
             this.RemoveAll(delegate(NodeHistory target)
             {
                 return (
-                    (!target.NodeValue.Equals(rootNode as IGraphicsBase))
+                    (target.NodeValue != null)
+                    && (!target.NodeValue.Equals(rootNode as IGraphicsBase))
                     && (!alive.Contains(target.NodeValue as IGraphicsBase))
                     );
             }
