@@ -58,7 +58,7 @@ namespace SoulLinkMap
                     // the same components therefore count as equal and do not set IsDirty.
                     if (value.GetType() == typeof(Color))
                     {
-                        if (!((Color)_value).ToArgb().Equals(((Color)value).ToArgb()))
+                        if (_value == null || !((Color)_value).ToArgb().Equals(((Color)value).ToArgb()))
                         {
                             _value = value;
                             _isDirty = true;
@@ -68,7 +68,7 @@ namespace SoulLinkMap
                     {
                         // Other types use their own Equals, so value types compare by content and
                         // reference types by whatever Equals they define.
-                        if (!_value.Equals(value))
+                        if (_value == null || !_value.Equals(value))
                         {
                             _value = value;
                             _isDirty = true;
