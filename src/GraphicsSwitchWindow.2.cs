@@ -53,6 +53,10 @@ namespace SoulLinkMap
         private const uint SHGFI_LARGEICON = 0x000000000;    // 大きいアイコン
         private const uint SHGFI_SMALLICON = 0x000000001;    // 小さいアイコン
 
+        // DestroyIcon関数
+        [System.Runtime.InteropServices.DllImport("user32.dll")]
+        private static extern bool DestroyIcon(IntPtr hIcon);
+
         // SHGetFileInfo関数
         [System.Runtime.InteropServices.DllImport("shell32.dll")]
         private static extern IntPtr SHGetFileInfo(
@@ -80,7 +84,14 @@ namespace SoulLinkMap
             {
                 // Icon.FromHandle does not take ownership of hIcon, so disposing the returned Icon
                 // does not release the shell's handle.
-                icon = System.Drawing.Icon.FromHandle(shinfo.hIcon);
+                if (shinfo.hIcon != IntPtr.Zero)
+                {
+                    using (Icon shellIcon = System.Drawing.Icon.FromHandle(shinfo.hIcon))
+                    {
+                        icon = (Icon)shellIcon.Clone();
+                    }
+                    DestroyIcon(shinfo.hIcon);
+                }
             }
             return icon;
         }
