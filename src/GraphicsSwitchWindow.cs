@@ -30,10 +30,11 @@ namespace SoulLinkMap
             _baseFrom = baseFrom;
             _doCloseWhenCtrlKeyUp = doCloseWhenCtrlKeyUp;
 
-            // With no forms nothing below runs: the row list is never built and the form keeps its
+            // With no forms nothing below runs: the row list is left empty and the form keeps its
             // designer size.
             if (_aForm.Length.Equals(0))
             {
+                _drawnWindowList = new DrawnAreaRectangleList<Form>();
                 return;
             }
 
