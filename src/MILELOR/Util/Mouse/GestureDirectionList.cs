@@ -64,7 +64,7 @@ namespace MILELOR.Util.Mouse
         /// <returns></returns>
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            return this.ToString().GetHashCode();
         }
         /// <summary>
         /// 代入
