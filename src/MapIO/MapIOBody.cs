@@ -329,6 +329,10 @@ namespace MapIO
 			{
 				list = incChildG.ChildItems;
 			}
+			else
+			{
+				return;
+			}
 
 			// containリストに合わせて一つずつ自分のリストに入れて行く
 			foreach (IGraphicsBase item in list)
