@@ -574,6 +574,8 @@ namespace SoulLinkMap {
 		 * constructer
 		 * */
 		public PointOnGraphics() {
+			this.SynchronizeX = new List<PointOnGraphics>();
+			this.SynchronizeY = new List<PointOnGraphics>();
 		}
 
 		/*
