@@ -46,7 +46,7 @@ namespace SoulLinkMap
             {
                 // Patterns that are blank after Trim are skipped. The Trim is only for this check;
                 // the untrimmed value is what gets matched.
-                if (!string.IsNullOrEmpty(searchpattern.ParameterValue.Trim()))
+                if (searchpattern.ParameterValue != null && !string.IsNullOrEmpty(searchpattern.ParameterValue.Trim()))
                 {
                     if (searchpattern.DoRegex)
                     {
@@ -118,7 +118,7 @@ namespace SoulLinkMap
             {
                 // Blank, invalid-regex and first-match handling work the same way as in the
                 // directory overload.
-                if (!string.IsNullOrEmpty(searchpattern.ParameterValue.Trim()))
+                if (searchpattern.ParameterValue != null && !string.IsNullOrEmpty(searchpattern.ParameterValue.Trim()))
                 {
                     if (searchpattern.DoRegex)
                     {
