@@ -1220,18 +1220,19 @@ namespace SoulLinkMap
                 _currentPt.Y = e.Y;
                 int _x = _currentPt.X - _startPt.X;
                 int _y = _currentPt.Y - _startPt.Y;
-                this._location.X += _x;
-                this._location.Y += _y;
+                Point _newLocation = this._dragStartLocation;
+                _newLocation.X += _x;
+                _newLocation.Y += _y;
                 // Clamps the shape so it never moves left of or above the canvas origin.
-                if (this._location.X < 0)
+                if (_newLocation.X < 0)
                 {
-                    this._location.X = 0;
+                    _newLocation.X = 0;
                 }
-                if (this._location.Y < 0)
+                if (_newLocation.Y < 0)
                 {
-                    this._location.Y = 0;
+                    _newLocation.Y = 0;
                 }
-                this.MoveTo(this._location);
+                this.MoveTo(_newLocation);
             }
         }
 

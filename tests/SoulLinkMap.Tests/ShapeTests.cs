@@ -66,6 +66,17 @@ namespace SoulLinkMap.Tests
 		}
 
 		[Fact]
+		public void ADiverBoxFollowsTheMouseAcrossSeveralMoves()
+		{
+			var box = new WikipediaBox(new Point(100, 100), 80, 20);
+			box.OnMouseDown(new MouseEventArgs(MouseButtons.Left, 1, 110, 110, 0));
+			box.OnMouseMove(new MouseEventArgs(MouseButtons.Left, 0, 120, 110, 0));
+			box.OnMouseMove(new MouseEventArgs(MouseButtons.Left, 0, 130, 115, 0));
+			box.OnMouseUp(new MouseEventArgs(MouseButtons.Left, 1, 130, 115, 0));
+			Assert.Equal(new Point(120, 105), box.Location);
+		}
+
+		[Fact]
 		public void SelectionBoundsAndLiningUpToThem()
 		{
 			var a = new BusinessFilerRectangle(new Point(10, 10), 50, 20) { Selected = true };
