@@ -269,11 +269,11 @@ namespace SoulLinkMap
             SoulNodeHistory _tmpCurrenHistory = this[this.CurrentPos];
 
             // Entries are kept if they hold the root node or a node in the alive list, and all
-            // others are removed. NodeValue.Equals is called, so every entry must have a node.
+            // others are removed.
             this.RemoveAll(delegate(SoulNodeHistory target)
             {
                 return (
-                    (!target.NodeValue.Equals(rootNode))
+                    (!Object.Equals(target.NodeValue, rootNode))
                     && (!alive.Contains(target.NodeValue))
                     );
             }
@@ -292,14 +292,17 @@ namespace SoulLinkMap
                     return target.Equals(_tmpCurrenHistory);
                 }
             );
-            // Unlike NodeHistoryList, there is no fallback: if the current entry was removed,
-            // _currentPos keeps its old number.
+            // If the current entry was removed, _currentPos moves to the last entry.
             if (_index >= 0)
             {
                 // 一致するデータが見つかった場合
                 // index位置に現在位置は移されている
 
                 this._currentPos = _index;
+            }
+            else
+            {
+                this._currentPos = this.Count - 1;
             }
         }
         #endregion 生きていないNodeを消去する
