@@ -659,21 +659,21 @@ namespace SoulLinkMap
 			get { return _soulMateList; }
 			set 
 			{
-				// Setting null breaks every link in both directions and leaves the field null.
-				// After that, Exists, Add or AddSoulMate on this soul would throw until a list is
-				// set again.
+				// Setting null breaks every link in both directions and leaves an empty list.
+				// After that, Exists, Add or AddSoulMate on this soul can be used again.
 				if (value == null)
 				{
 					RemoveAllSoulMate();
-					_soulMateList = null;
+					_soulMateList = new SoulMateList();
 					return;
 				}
 
 				// The old links are removed from both sides first. The new ones are then added
 				// through AddSoulMate, so each linked soul also gets a link back. Power and
 				// message in the given records are not carried over.
+				SoulMate[] newSoulMates = value.ToArray();
 				RemoveAllSoulMate();		//いったん消してから代入
-				foreach (SoulMate soulMate in value)
+				foreach (SoulMate soulMate in newSoulMates)
 				{
 					AddSoulMate(soulMate.Soul, soulMate.SoulMateType);
 				}
