@@ -264,7 +264,7 @@ public class KeyValuePairOfSmoothingModeList : List<KeyValuePair<string, Smoothi
 		// freely while values must stay valid enum members.
 		this.Add(new KeyValuePair<string, SmoothingMode>("既定のモード", System.Drawing.Drawing2D.SmoothingMode.Default));
 		this.Add(new KeyValuePair<string, SmoothingMode>("アンチエイリアスしない", System.Drawing.Drawing2D.SmoothingMode.None));
-		this.Add(new KeyValuePair<string, SmoothingMode>("無効なモード", System.Drawing.Drawing2D.SmoothingMode.Invalid));
+		this.Add(new KeyValuePair<string, SmoothingMode>("無効なモード", System.Drawing.Drawing2D.SmoothingMode.Default));
 		this.Add(new KeyValuePair<string, SmoothingMode>("高速で低品質", System.Drawing.Drawing2D.SmoothingMode.HighSpeed));
 		this.Add(new KeyValuePair<string, SmoothingMode>("高品質で低速", System.Drawing.Drawing2D.SmoothingMode.HighQuality));
 		this.Add(new KeyValuePair<string, SmoothingMode>("アンチエイリアス処理", System.Drawing.Drawing2D.SmoothingMode.AntiAlias));
@@ -279,7 +279,7 @@ public class KeyValuePairOfPixelOffsetModeList : List<KeyValuePair<string, Pixel
 		// the index of every entry after it.
 		this.Add(new KeyValuePair<string, PixelOffsetMode>("既定のモード", System.Drawing.Drawing2D.PixelOffsetMode.Default));
 		this.Add(new KeyValuePair<string, PixelOffsetMode>("オフセットしない", System.Drawing.Drawing2D.PixelOffsetMode.None));
-		this.Add(new KeyValuePair<string, PixelOffsetMode>("無効なモード", System.Drawing.Drawing2D.PixelOffsetMode.Invalid));
+		this.Add(new KeyValuePair<string, PixelOffsetMode>("無効なモード", System.Drawing.Drawing2D.PixelOffsetMode.Default));
 		this.Add(new KeyValuePair<string, PixelOffsetMode>("高速で低品質", System.Drawing.Drawing2D.PixelOffsetMode.HighSpeed));
 		this.Add(new KeyValuePair<string, PixelOffsetMode>("高速アンチエイリアス", System.Drawing.Drawing2D.PixelOffsetMode.Half));
 		this.Add(new KeyValuePair<string, PixelOffsetMode>("高品質で低速", System.Drawing.Drawing2D.PixelOffsetMode.HighQuality));
