@@ -732,9 +732,7 @@ namespace SoulLinkMap {
                 return _image;
             }
             set {
-                // Assigning null here throws, because Equals is called on the value. Use ImagePath
-                // = null to clear the image.
-                bool changedValue = !value.Equals(_image);
+                bool changedValue = !Equals(value, _image);
                 if (changedValue) {
                     _image = value;
                     Refresh();
