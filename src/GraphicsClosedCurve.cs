@@ -145,7 +145,14 @@ namespace SoulLinkMap {
     /// </summary>
     protected override void OnPointDec_Click(Object sender, EventArgs e) {
       if (3 < _compositionPoints.Count)
-        _compositionPoints.RemoveAt(_compositionPoints.Count - 1);
+      {
+        int lastIdx = _compositionPoints.Count - 1;
+        if (_connectList.Find(lastIdx) != null)
+        {
+          this.DisConnect(lastIdx);
+        }
+        _compositionPoints.RemoveAt(lastIdx);
+      }
       this.Refresh();
     }
 
