@@ -9,7 +9,7 @@ namespace SoulLinkMap
 		#region Windows フォーム デザイナーで生成されたコード
 
 		/// <summary>
-		/// デザイナー サポートに必要なメソッドです。フィールドは GraphicsNormalView.cs、Dispose は GraphicsNormalView.10.cs にあります。
+		/// デザイナー サポートに必要なメソッドです。フィールドは GraphicsNormalView.cs、Dispose は GraphicsNormalView.ShortcutActions.cs にあります。
 		/// </summary>
 		private void InitializeComponent()
 		{
