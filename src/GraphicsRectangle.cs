@@ -3294,13 +3294,13 @@ namespace SoulLinkMap {
 						// A new one-item menu is built for each click. Its handler captures found
 						// and removes that soul mate.
 						ContextMenuStrip contextMenu = new System.Windows.Forms.ContextMenuStrip();
-						ToolStripMenuItem todo1 = new System.Windows.Forms.ToolStripMenuItem("SoulMate解除(&D)");
-						todo1.Click += delegate(object workObject, System.EventArgs workE) {
+						ToolStripMenuItem removeSoulMateItem = new System.Windows.Forms.ToolStripMenuItem("SoulMate解除(&D)");
+						removeSoulMateItem.Click += delegate(object workObject, System.EventArgs workE) {
 							_soul.RemoveSoulMate(found.Key);
 							_drawnSoulLinkToList.Sync(_soul.SoulMateList.SoulList);
 							Refresh();
 						};
-						contextMenu.Items.Add(todo1);
+						contextMenu.Items.Add(removeSoulMateItem);
 						contextMenu.Show(Cursor.Position);
 					}
 					return;
