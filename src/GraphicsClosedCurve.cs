@@ -145,14 +145,7 @@ namespace SoulLinkMap {
     /// </summary>
     protected override void OnPointDec_Click(Object sender, EventArgs e) {
       if (3 < _compositionPoints.Count)
-      {
-        int lastIdx = _compositionPoints.Count - 1;
-        if (_connectList.Find(lastIdx) != null)
-        {
-          this.DisConnect(lastIdx);
-        }
-        _compositionPoints.RemoveAt(lastIdx);
-      }
+        RemoveLastPoint();
       this.Refresh();
     }
 

@@ -1189,15 +1189,21 @@ namespace  SoulLinkMap
             if (_compositionPoints.Count > 2)
             {
                 // A polyline keeps at least two points, and only the last one is ever removed.
-                int lastIdx = _compositionPoints.Count - 1;
-                if (_connectList.Find(lastIdx) != null)
-                {
-                    this.DisConnect(lastIdx);
-                }
-                _compositionPoints.RemoveAt(lastIdx);
+                RemoveLastPoint();
             }
 
             this.Refresh();
+        }
+
+        /// <summary>最後の構成点を、図形との接続を解除してから取り除く</summary>
+        protected void RemoveLastPoint()
+        {
+            int lastIdx = _compositionPoints.Count - 1;
+            if (_connectList.Find(lastIdx) != null)
+            {
+                this.DisConnect(lastIdx);
+            }
+            _compositionPoints.RemoveAt(lastIdx);
         }
 
         /// <summary>インポート</summary>

@@ -224,12 +224,7 @@ namespace SoulLinkMap
 			// added is the one removed. Refresh runs even when nothing was removed.
 			if (_compositionPoints.Count > 3)
 			{
-				int lastIdx = _compositionPoints.Count - 1;
-				if (_connectList.Find(lastIdx) != null)
-				{
-					this.DisConnect(lastIdx);
-				}
-				_compositionPoints.RemoveAt(lastIdx);
+				RemoveLastPoint();
 			}
 			Refresh();
 			return;
