@@ -906,6 +906,18 @@ namespace SoulLinkMap
             this._linkToList = (LinkToList)info.GetValue("_linkToList", typeof(LinkToList));
             this._displayLinkedItems = (bool)info.GetValue("_displayLinkedItems", typeof(bool));
             this._displayLongDirectoryName = (bool)info.GetValue("_displayLongDirectoryName", typeof(bool));
+            // Saved data without the image fields keeps the constructors' defaults.
+            try
+            {
+                this._displayImage = (bool)info.GetValue("_displayImage", typeof(bool));
+                this._imageSizeMode = (ImageSizeModeList)info.GetValue("_imageSizeMode", typeof(ImageSizeModeList));
+                this.ImagePath = (string)info.GetValue("_imagePath", typeof(string));
+            }
+            catch (SerializationException)
+            {
+                this._displayImage = true;
+                this._imageSizeMode = ImageSizeModeList.Zoom;
+            }
             return;
         }
         public override void GetObjectData(SerializationInfo info, StreamingContext context)
@@ -914,6 +926,9 @@ namespace SoulLinkMap
             info.AddValue("_linkToList", this._linkToList);
             info.AddValue("_displayLinkedItems", this._displayLinkedItems);
             info.AddValue("_displayLongDirectoryName", this._displayLongDirectoryName);
+            info.AddValue("_displayImage", this._displayImage);
+            info.AddValue("_imageSizeMode", this._imageSizeMode);
+            info.AddValue("_imagePath", this._imagePath);
             return;
         }
     }

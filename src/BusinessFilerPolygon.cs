@@ -1168,13 +1168,23 @@ namespace SoulLinkMap
             : base( info , context )
         {
 
-            // Only the links and the two display flags are serialized. The image, its path, the
-            // display flag and the placement mode are not restored here and keep their field
-            // defaults. _drawnLinkToList is recreated empty and filled again on the first paint.
+            // _drawnLinkToList is recreated empty and filled again on the first paint.
             _linkToList = (LinkToList)info.GetValue( "_linkToList" , typeof( LinkToList ) );
 
             _displayLinkedItems = (bool)info.GetValue( "_displayLinkedItems" , typeof( bool ) );
             _displayLongDirectoryName = (bool)info.GetValue( "_displayLongDirectoryName" , typeof( bool ) );
+            // Saved data without the image fields keeps the constructors' defaults.
+            try
+            {
+                _displayImage = (bool)info.GetValue( "_displayImage" , typeof( bool ) );
+                _imageSizeMode = (ImageSizeModeList)info.GetValue( "_imageSizeMode" , typeof( ImageSizeModeList ) );
+                ImagePath = (string)info.GetValue( "_imagePath" , typeof( string ) );
+            }
+            catch ( SerializationException )
+            {
+                _displayImage = true;
+                _imageSizeMode = ImageSizeModeList.Zoom;
+            }
 
         }
 
@@ -1191,6 +1201,9 @@ namespace SoulLinkMap
 
             info.AddValue( "_displayLinkedItems" , _displayLinkedItems );
             info.AddValue( "_displayLongDirectoryName" , _displayLongDirectoryName );
+            info.AddValue( "_displayImage" , _displayImage );
+            info.AddValue( "_imageSizeMode" , _imageSizeMode );
+            info.AddValue( "_imagePath" , _imagePath );
 
         }
 

@@ -80,14 +80,14 @@ namespace SoulLinkMap
 			ref Message msg, Keys keyData)
 		{
 			// Keys.KeyCode strips the Ctrl, Shift and Alt bits, so Ctrl+Shift+Tab also matches and
-			// switches forward too.
+			// switches backward.
 			Keys absKeyData =
 				keyData & Keys.KeyCode;
 			if(((keyData & Keys.Control) == Keys.Control)
 				&& absKeyData == Keys.Tab)
 			{
 				BusinessUtil.DoSwitchWindow(
-					BusinessCommonResource.ActiveWindow, true);
+					BusinessCommonResource.ActiveWindow, true, (keyData & Keys.Shift) != Keys.Shift);
 				// Returning true marks the key as handled, so the focused control never receives
 				// Ctrl+Tab.
 				return (true);

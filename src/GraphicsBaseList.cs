@@ -7,6 +7,7 @@ using System.Windows.Forms;
 using System.IO;
 using System.Xml.Serialization;
 using System.Text.RegularExpressions;
+using System.Runtime.Serialization;
 using System.Runtime.Serialization.Formatters.Soap;
 using System.Reflection;
 
@@ -2388,6 +2389,7 @@ namespace SoulLinkMap
             if (File.Exists(filename))
             {
                 SoapFormatter formatter = new SoapFormatter();
+                formatter.Binder = new MapSerializationBinder();
                 using (FileStream fs = new FileStream(filename, FileMode.Open))
                 {
                     this.AddRange((IEnumerable<IGraphicsBase>)formatter.Deserialize(fs));
@@ -2401,5 +2403,36 @@ namespace SoulLinkMap
         {
         }
         #endregion
+    }
+
+    /// <summary>
+    /// Lets a map file name only this program's types and the plain values that they hold, so
+    /// reading a file creates no other type.
+    /// </summary>
+    public class MapSerializationBinder : SerializationBinder
+    {
+        public override Type BindToType(string assemblyName, string typeName)
+        {
+            Type type = Type.GetType(typeName + ", " + assemblyName);
+            if (type == null || !IsMapType(type))
+            {
+                throw new SerializationException("マップに含まれない型です: " + typeName);
+            }
+            return type;
+        }
+
+        private static bool IsMapType(Type type)
+        {
+            if (type.IsArray)
+            {
+                return IsMapType(type.GetElementType());
+            }
+            if (type.IsGenericType)
+            {
+                return type.GetGenericTypeDefinition() == typeof(List<>) && IsMapType(type.GetGenericArguments()[0]);
+            }
+            return type.Assembly == typeof(MapSerializationBinder).Assembly || type.IsPrimitive || type.IsEnum
+                || type == typeof(string) || (type.IsValueType && type.Assembly == typeof(Color).Assembly);
+        }
     }
 }

@@ -38,8 +38,23 @@ namespace SoulLinkMap {
     public GraphicsClosedCurve() {
     }
 
+    /// <summary>
+    /// Saved data without the fill flag and tension keeps the field defaults.
+    /// </summary>
     protected GraphicsClosedCurve(SerializationInfo info, StreamingContext context)
       : base(info, context) {
+      try {
+        _fillArea = (bool)info.GetValue("_fillArea", typeof(bool));
+        _tension = (float)info.GetValue("_tension", typeof(float));
+      }
+      catch (SerializationException) {
+      }
+    }
+
+    public override void GetObjectData(SerializationInfo info, StreamingContext context) {
+      base.GetObjectData(info, context);
+      info.AddValue("_fillArea", _fillArea);
+      info.AddValue("_tension", _tension);
     }
 
     /// <summary>

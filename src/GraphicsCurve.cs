@@ -255,11 +255,22 @@ namespace SoulLinkMap
 
         #region シリアライズ・デシリアライズ
         /// <summary>
-        /// Tension is not read back here, so a deserialized curve keeps the 0.5 field default
-        /// unless the base stores it.
+        /// Saved data without a tension keeps the 0.5 field default.
         /// </summary>
         protected GraphicsCurve(SerializationInfo info, StreamingContext context) : base(info, context)
         {
+            try
+            {
+                _tension = (float)info.GetValue("_tension", typeof(float));
+            }
+            catch (SerializationException)
+            {
+            }
+        }
+        public override void GetObjectData(SerializationInfo info, StreamingContext context)
+        {
+            base.GetObjectData(info, context);
+            info.AddValue("_tension", _tension);
         }
         #endregion
     }

@@ -533,7 +533,7 @@ namespace SoulLinkMap
 						
 						if(!string.IsNullOrEmpty(matCld.Url)){
 							string displayName = (
-								matCld.WikiPageType.Equals("Category") ? matCld.ID + " (Category) - Wikipedia" : matCld.ID + " - Wikipedia"
+								"Category".Equals(matCld.WikiPageType) ? matCld.ID + " (Category) - Wikipedia" : matCld.ID + " - Wikipedia"
 							);
 							LinkTo link = LinkToList.GetLinkTo(
 								BusinessCommonResource.RootNode ,
@@ -640,7 +640,7 @@ namespace SoulLinkMap
 						
 						if(!string.IsNullOrEmpty(matCld.Url)){
 							string displayName = (
-								matCld.WikiPageType.Equals("Category") ? matCld.ID + " (Category) - Wikipedia" : matCld.ID + " - Wikipedia"
+								"Category".Equals(matCld.WikiPageType) ? matCld.ID + " (Category) - Wikipedia" : matCld.ID + " - Wikipedia"
 							);
 							LinkTo link = LinkToList.GetLinkTo(
 								BusinessCommonResource.RootNode ,

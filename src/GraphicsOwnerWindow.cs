@@ -273,7 +273,7 @@ namespace SoulLinkMap
 			SavedNode2 saved;
 			using (FileStream fs = new FileStream(fileName, FileMode.Open))
 			{
-				saved = (SavedNode2)new BinaryFormatter().Deserialize(fs);
+				saved = (SavedNode2)new BinaryFormatter { Binder = new MapSerializationBinder() }.Deserialize(fs);
 			}
 			CloseMap();
 			BusinessCommonResource.RootNode = saved.RootNode;

@@ -66,6 +66,20 @@ namespace SoulLinkMap
 		/// <param name="context">ストリーミングコンテキスト</param>
 		protected GraphicsPolygon(SerializationInfo info, StreamingContext context) : base(info, context)
 		{
+			// Saved data without the fill flag keeps the field default.
+			try
+			{
+				_fillArea = (bool)info.GetValue("_fillArea", typeof(bool));
+			}
+			catch (SerializationException)
+			{
+			}
+		}
+
+		public override void GetObjectData(SerializationInfo info, StreamingContext context)
+		{
+			base.GetObjectData(info, context);
+			info.AddValue("_fillArea", _fillArea);
 		}
 
 		/// <summary>

@@ -19,7 +19,7 @@ namespace SoulLinkMap
         private Label lblTitle;
         private PictureBox pctScreen;
 
-        public GraphicsSwitchWindow(Form[] aForm, Form baseFrom, bool doCloseWhenCtrlKeyUp)
+        public GraphicsSwitchWindow(Form[] aForm, Form baseFrom, bool doCloseWhenCtrlKeyUp, bool next = true)
         {
             this.InitializeComponent();
             this.SetStyle(ControlStyles.UserPaint | ControlStyles.AllPaintingInWmPaint |
@@ -79,9 +79,9 @@ namespace SoulLinkMap
                 r.Size = s;
                 _drawnWindowList.Add(new DrawnAreaRectangle<Form>(_aForm[i], r));
             }
-            // This steps the selection one row forward from the base form before the window is
-            // shown.
-            _drawnWindowList.DoSelectNextItem(true);
+            // This steps the selection one row forward (back when next is false) from the base
+            // form before the window is shown.
+            _drawnWindowList.DoSelectNextItem(next);
 
             //位置変更
             Size sListAll = _drawnWindowList.SizeBeDrawnOn;      //リスト全体のサイズ

@@ -17,11 +17,12 @@ namespace SoulLinkMap
         /// </summary>
         /// <param name="baseForm">ベースフォーム</param>
         /// <param name="doCloseWhenCtrlKeyUp">Ctrlキーを離したときウィンドウ切替画面を閉じるかどうか</param>
-        public static void DoSwitchWindow(Form baseForm, bool doCloseWhenCtrlKeyUp)
+        /// <param name="next">false selects the previous window first</param>
+        public static void DoSwitchWindow(Form baseForm, bool doCloseWhenCtrlKeyUp, bool next = true)
         {
             // The candidate windows are the MDI children of the shared owner window, not of
             // baseForm.
-            using (GraphicsSwitchWindow switchWindow = new GraphicsSwitchWindow(BusinessCommonResource.OwnerWindow.MdiChildren, baseForm, doCloseWhenCtrlKeyUp))
+            using (GraphicsSwitchWindow switchWindow = new GraphicsSwitchWindow(BusinessCommonResource.OwnerWindow.MdiChildren, baseForm, doCloseWhenCtrlKeyUp, next))
             {
                 // Blocks until the switcher closes; SelectedForm is read only after that.
                 switchWindow.ShowDialog(baseForm);

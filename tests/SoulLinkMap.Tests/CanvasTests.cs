@@ -256,5 +256,28 @@ namespace SoulLinkMap.Tests
 			}
 			finally { Close(); }
 		}
+
+		[Fact]
+		public void CtrlTabSwitchesToTheNextCanvasAndCtrlShiftTabToThePreviousOne()
+		{
+			Open(out IIncludeChildGraphics root);
+			try
+			{
+				OpenSecond(root, false, false);
+				OpenSecond(root, false, false);
+				Form[] canvases = BusinessCommonResource.OwnerWindow.MdiChildren;
+				MethodInfo processCmdKey = typeof(BusinessFormBase).GetMethod("ProcessCmdKey", BindingFlags.Instance | BindingFlags.NonPublic);
+				foreach (Keys keys in new[] { Keys.Control | Keys.Tab, Keys.Control | Keys.Shift | Keys.Tab })
+				{
+					canvases[1].Activate();
+					Answer<GraphicsSwitchWindow>(w => typeof(Control).GetMethod("OnKeyDown", BindingFlags.Instance | BindingFlags.NonPublic)
+						.Invoke(w, new object[] { new KeyEventArgs(Keys.Return) }));
+					Message msg = Message.Create(canvases[1].Handle, 0x100, (IntPtr)Keys.Tab, IntPtr.Zero);
+					processCmdKey.Invoke(canvases[1], new object[] { msg, keys });
+					Assert.Same(canvases[(keys & Keys.Shift) == Keys.Shift ? 0 : 2], BusinessCommonResource.ActiveWindow);
+				}
+			}
+			finally { Close(); }
+		}
 	}
 }

@@ -1,6 +1,9 @@
+using System.Collections.Specialized;
 using System.Drawing;
 using System.IO;
 using System.Linq;
+using System.Runtime.Serialization;
+using System.Runtime.Serialization.Formatters.Binary;
 using System.Windows.Forms;
 using Xunit;
 using static SoulLinkMap.Tests.FormHelpers;
@@ -56,9 +59,11 @@ namespace SoulLinkMap.Tests
 		public void SavedMapOpensWithTheSameShapesSoulsLinksAndCanvases()
 		{
 			string file = Path.GetTempFileName();
+			string png = Path.ChangeExtension(file, ".png");
 			GraphicsOwnerWindow owner = Start();
 			try
 			{
+				using (var bitmap = new Bitmap(4, 4)) bitmap.Save(png);
 				IIncludeChildGraphics root = BusinessCommonResource.RootNode;
 				var a = new BusinessFilerRectangle(root, new Point(10, 10), 80, 40) { ID = "A" };
 				var b = new GraphicsRectangle(root, new Point(200, 10), 80, 40) { ID = "B" };
@@ -66,6 +71,10 @@ namespace SoulLinkMap.Tests
 				c.Soul = b.Soul;
 				a.Soul.AddSoulMate(b.Soul, SoulMateTypes.COOPERATION);
 				a.LinkedItems.Add(new LinkTo(LinkType.LinkToUrl, "http://example.org/", "例"));
+				Point[] points = { new Point(0, 0), new Point(40, 40), new Point(80, 0) };
+				new GraphicsCurve(b, points) { Tension = 0.8F };
+				new BusinessFilerClosedCurve(b, points) { Tension = 2F, FillArea = false, DisplayImage = false, ImageSizeMode = ImageSizeModeList.StretchImage, ImagePath = png };
+				new BusinessFilerPolygon(b, points) { FillArea = false, DisplayImage = false, ImageSizeMode = ImageSizeModeList.CenterImage, ImagePath = png };
 				BusinessController.Controller.OpenView().Initialize(GraphicsNormalView.ViewStyleType.Normal, a, null, null,
 					new NodeHistoryList(a), false, false, 150, 0, 0, 0, false, 1, 1, 1, false, false, null, Point.Empty);
 				owner.SaveMap(file);
@@ -79,11 +88,42 @@ namespace SoulLinkMap.Tests
 				Assert.Same(loaded.ChildItems[1].Soul, c2.Soul);
 				Assert.Same(loaded.ChildItems[1].Soul, Assert.Single(a2.Soul.SoulMateList).Soul);
 				Assert.Equal("http://example.org/", Assert.Single(a2.LinkedItems).TargetPath);
+				IGraphicsBase[] lines = ((GraphicsRectangle)loaded.ChildItems[1]).ChildItems.ToArray();
+				Assert.Equal(0.8F, ((GraphicsCurve)lines[0]).Tension);
+				var closed = (BusinessFilerClosedCurve)lines[1];
+				Assert.Equal(new object[] { 2F, false, false, ImageSizeModeList.StretchImage, png }, new object[] { closed.Tension, closed.FillArea, closed.DisplayImage, closed.ImageSizeMode, closed.ImagePath });
+				Assert.NotNull(closed.Image);
+				var polygon = (BusinessFilerPolygon)lines[2];
+				Assert.Equal(new object[] { false, false, ImageSizeModeList.CenterImage, png }, new object[] { polygon.FillArea, polygon.DisplayImage, polygon.ImageSizeMode, polygon.ImagePath });
+				Assert.NotNull(polygon.Image);
 				var canvases = owner.MdiChildren.Cast<GraphicsNormalView>().OrderBy(v => v.SeqNumber).ToList();
 				Assert.Equal(2, canvases.Count);
 				Assert.Same(loaded, canvases[0].CurrentNode);
 				Assert.Same(a2, canvases[1].CurrentNode);
 				Assert.Equal(150, canvases[1].CanvasRate);
+			}
+			finally
+			{
+				owner.Close();
+				File.Delete(file);
+				File.Delete(png);
+			}
+		}
+
+		[Fact]
+		public void AMapFileNamingATypeOutsideTheMapIsRefusedAndTheMapStays()
+		{
+			string file = Path.GetTempFileName();
+			GraphicsOwnerWindow owner = Start();
+			try
+			{
+				IIncludeChildGraphics root = BusinessCommonResource.RootNode;
+				using (FileStream fs = File.Create(file))
+				{
+					new BinaryFormatter().Serialize(fs, new StringCollection());
+				}
+				Assert.Throws<SerializationException>(() => owner.OpenMap(file));
+				Assert.Same(root, BusinessCommonResource.RootNode);
 			}
 			finally
 			{
